@@ -1,0 +1,38 @@
+using System;
+using System.Windows;
+using System.Windows.Forms;
+
+namespace MyMemo
+{
+    public static class Extensions
+    {
+        /// <summary>
+        /// Shared by every form: the first IsProcessing call sets it and returns false, and later
+        /// calls return true until the application next goes idle.
+        /// </summary>
+        private static bool isProcessing = false;
+        public static void ActivateProcessingDetection(this System.Windows.Forms.Form self)
+        {
+            Application.Idle += Application_Idle;
+            self.Disposed += (s, e) => { Application.Idle -= Application_Idle; };
+        }
+        private static void Application_Idle(Object sender, EventArgs e)
+        {
+            isProcessing = false;
+        }
+        /// <summary>
+        /// フォーム処理中ならtrue
+        /// </summary>
+        /// <param name="self"></param>
+        /// <returns></returns>
+        public static bool IsProcessing(this System.Windows.Forms.Form self)
+        {
+            if(isProcessing)
+            {
+                return true;
+            }
+            isProcessing = true;
+            return false;
+        }
+    }
+}
