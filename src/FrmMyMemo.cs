@@ -744,7 +744,7 @@ namespace MyMemo
     // データファイルのフォーマットチェック
     private bool CheckDataFileFormat(string filepath)
     {
-      StreamReader reader = new StreamReader(filepath, Encoding.Default);
+      StreamReader reader = new StreamReader(filepath, Encoding.GetEncoding("Shift_JIS"));
       string line;
       bool bFormat = true;
       bool bOldFormat = false;
@@ -780,7 +780,7 @@ namespace MyMemo
           {
             File.Delete(TmpFilePath);
           }
-          using (StreamWriter sw = new StreamWriter(TmpFilePath, false, Encoding.Default))
+          using (StreamWriter sw = new StreamWriter(TmpFilePath, false, Encoding.GetEncoding("Shift_JIS")))
           {
             // The first pass writes the corrected header line already read, and later passes copy
             // the remaining lines unchanged.
