@@ -748,7 +748,8 @@ namespace MyMemo
       string line;
       bool bFormat = true;
       bool bOldFormat = false;
-      string title = "更新日時,★,分類,ﾀｲﾄﾙ,本文,修飾";
+      // A file saved without the 修飾 column ends its header at 本文.
+      string title = "更新日時,★,分類,ﾀｲﾄﾙ,本文";
       // 先頭行の取得
       if ((line = reader.ReadLine()) != null)
       {
@@ -1062,11 +1063,11 @@ namespace MyMemo
         // Filter index 1 is the full CSV; index 2 writes without the 修飾 column.
         if (saveFileDialog1.FilterIndex == 1) bAttri = true;
 
+        // タイトル表示 (SaveDataFile writes nothing while the title is 無題)
+        SetFileOnFormBar(filepath, true);
+
         SaveDataFile(filepath, bAttri);
         appConfig.MyFile.DataFilePath = filepath;
-
-        // タイトル表示
-        SetFileOnFormBar(filepath, true);
       }
     }
 

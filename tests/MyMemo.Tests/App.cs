@@ -28,6 +28,7 @@ namespace MyMemo.Tests
             File.WriteAllText(Path.Combine(Dir, "MyMemo.xml"), xml);
             Environment.CurrentDirectory = Dir;
             Seen.Clear();
+            answers.Clear();
             var main = new CommonApp();
             main.InitApp();
             var frm = new FrmMyMemo();
@@ -57,32 +58,70 @@ namespace MyMemo.Tests
 
         public static T Get<T>(object target, string field)
         {
-            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            for (Type t = target.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(target);
+            }
         }
+
+        /// <summary>
+        /// Fills the input area and adds it through the Add menu item, answering FrmCommit with 追加.
+        /// </summary>
+        public static void Add(FrmMyMemo frm, string group, string title, string body, string priority = "")
+        {
+            Get<ComboBox>(frm, "CmbPriority").Text = priority;
+            Get<ComboBox>(frm, "cmbGroup").Text = group;
+            Get<TextBox>(frm, "txbTitle").Text = title;
+            Get<RichTextBox>(frm, "txbContent").Text = body;
+            Answer(Yes);
+            Click(frm, "ToolStripMenuItemAdd_Click");
+        }
+
+        public static System.Data.DataTable Table(FrmMyMemo frm) => Get<System.Data.DataTable>(frm, "myDatatable");
+
+        /// <summary>
+        /// Answers Mono's file dialog: picks the file type (0-based) and types the file name.
+        /// </summary>
+        public static Action<Form> FileName(string path, int type = 0) => f =>
+        {
+            object dlg = Get<object>(f, "owner");
+            if (type > 0) Get<ComboBox>(dlg, "fileTypeComboBox").SelectedIndex = type;
+            Get<ComboBox>(dlg, "fileNameComboBox").Text = path;
+            Get<Button>(dlg, "openSaveButton").PerformClick();
+        };
 
         public static readonly Action<Form> Yes = f => f.DialogResult = DialogResult.Yes;
         public static readonly Action<Form> No = f => f.DialogResult = DialogResult.No;
         public static readonly Action<Form> OK = f => f.DialogResult = DialogResult.OK;
         public static readonly Action<Form> Cancel = f => f.DialogResult = DialogResult.Cancel;
 
+        static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        static readonly HashSet<Form> answered = new HashSet<Form>();
+        static Timer timer;
+        static int waited;
+
         /// <summary>
-        /// Answers the next modal forms in turn; each is noted in Seen by its caption and message.
+        /// Answers the next modal forms in turn; each is noted in Seen by its caption and message. A
+        /// modal form that no answer waits for is cancelled after a second and noted as unexpected.
         /// </summary>
-        public static void Answer(params Action<Form>[] answers)
+        public static void Answer(params Action<Form>[] next)
         {
-            var queue = new Queue<Action<Form>>(answers);
-            var done = new HashSet<Form>();
-            var timer = new Timer { Interval = 50 };
+            foreach (Action<Form> a in next) answers.Enqueue(a);
+            if (timer != null) return;
+            timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (!f.Modal || !f.Visible || done.Contains(f)) continue;
-                    done.Add(f);
+                    if (!f.Modal || !f.Visible || answered.Contains(f)) continue;
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Seen.Add(f.Text + ":" + text?.GetValue(f));
-                    queue.Dequeue()(f);
-                    if (queue.Count == 0) timer.Stop();
+                    string seen = f.Text + ":" + text?.GetValue(f);
+                    if (answers.Count == 0 && ++waited < 20) return;
+                    waited = 0;
+                    answered.Add(f);
+                    Seen.Add(answers.Count == 0 ? "unexpected " + seen : seen);
+                    (answers.Count == 0 ? Cancel : answers.Dequeue())(f);
                     return;
                 }
             };
