@@ -244,6 +244,14 @@ namespace MyMemo
             int op = mContent.SelectionStart;
             if (mAllFinding)
             {
+                // Mono's RichTextBox keeps no undo of colour changes, so there the matches get the
+                // box's own colours back.
+                for (int pos = 0; Type.GetType("Mono.Runtime") != null && pos < mContent.TextLength; pos += mFindText.Length)
+                {
+                    if ((pos = mContent.FindSelect(mFindText, pos, mFindOption)) < 0) break;
+                    mContent.SelectionBackColor = mContent.BackColor;
+                    mContent.SelectionColor = mContent.ForeColor;
+                }
                 // Each highlight from FindAllContent is a color change recorded as an undo step
                 // whose name is reported as "不明" or "Unknown" depending on the UI language, so
                 // undoing while the top entry has that name strips every highlight. The loop stops
@@ -307,7 +315,7 @@ namespace MyMemo
                 // Find selects the match it returns, so the inversion below acts on exactly that
                 // match and SelectionLength gives its length. Advancing past the match keeps the
                 // loop from finding the same text again.
-                pos = mContent.Find(keyWord, pos, mFindOption);
+                pos = mContent.FindSelect(keyWord, pos, mFindOption);
                 if (pos < 0)
                 {
                     break;
@@ -372,12 +380,12 @@ namespace MyMemo
             {
                 pos = 0;
             }
-            pos = mContent.Find(keyWord, pos, mFindOption);
+            pos = mContent.FindSelect(keyWord, pos, mFindOption);
             if (pos < 0)
             {
                 // With nothing found from the current position, the search runs again from the
                 // start. If there is still no match, the position is reset to 0.
-                pos = mContent.Find(keyWord, 0, mFindOption);
+                pos = mContent.FindSelect(keyWord, 0, mFindOption);
                 if (pos < 0)
                 {
                     pos = 0;
@@ -399,13 +407,13 @@ namespace MyMemo
             int pos = mFindPos;
             // The reverse search looks only at text before mFindPos. After a downward search this
             // range still includes the match just found.
-            pos = mContent.Find(keyWord, 0, pos, mFindOption | RichTextBoxFinds.Reverse);
+            pos = mContent.FindSelect(keyWord, 0, pos, mFindOption | RichTextBoxFinds.Reverse);
             if (pos < 0)
             {
                 int posLast = mContent.TextLength - 1;
                 // Failing that, the whole text is searched backward, so the search wraps from the
                 // top to the last match.
-                pos = mContent.Find(keyWord, 0, posLast + 1, mFindOption | RichTextBoxFinds.Reverse);
+                pos = mContent.FindSelect(keyWord, 0, posLast + 1, mFindOption | RichTextBoxFinds.Reverse);
                 if (pos < 0)
                 {
                     pos = posLast;
@@ -601,7 +609,7 @@ namespace MyMemo
             // starts.
             while (oldStr.Length > 0 && pos <= mContent.TextLength)
             {
-                pos = mContent.Find(oldStr, pos, mFindOption);
+                pos = mContent.FindSelect(oldStr, pos, mFindOption);
                 if (pos < 0)
                 {
                     break;
@@ -694,10 +702,10 @@ namespace MyMemo
             {
                 pos = 0;
             }
-            pos = mContent.Find(keyWord, pos, mFindOption);
+            pos = mContent.FindSelect(keyWord, pos, mFindOption);
             if (pos < 0)
             {
-                pos = mContent.Find(keyWord, 0, mFindOption);
+                pos = mContent.FindSelect(keyWord, 0, mFindOption);
                 if (pos < 0)
                 {
                     pos = 0;
@@ -726,12 +734,12 @@ namespace MyMemo
             txbOldText.SelectionStart = 0;
 
             int pos = mFindPos;
-            pos = mContent.Find(keyWord, 0, pos, mFindOption | RichTextBoxFinds.Reverse);
+            pos = mContent.FindSelect(keyWord, 0, pos, mFindOption | RichTextBoxFinds.Reverse);
             if (pos < 0)
             {
                 // Wrapping searches the whole text backward. When nothing is found, the position
                 // is set to the last character.
-                pos = mContent.Find(keyWord, 0, mContent.TextLength, mFindOption | RichTextBoxFinds.Reverse);
+                pos = mContent.FindSelect(keyWord, 0, mContent.TextLength, mFindOption | RichTextBoxFinds.Reverse);
                 if (pos < 0)
                 {
                     pos = mContent.TextLength - 1;

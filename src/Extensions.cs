@@ -34,5 +34,19 @@ namespace MyMemo
             isProcessing = true;
             return false;
         }
+
+        /// <summary>
+        /// RichTextBox.Find that selects the match, as .NET Framework's Find does and Mono's does not.
+        /// </summary>
+        public static int FindSelect(this RichTextBox self, string str, int start, int end, RichTextBoxFinds options)
+        {
+            int pos = self.Find(str, start, end, options);
+            if (pos >= 0) self.Select(pos, str.Length);
+            return pos;
+        }
+        public static int FindSelect(this RichTextBox self, string str, int start, RichTextBoxFinds options)
+        {
+            return self.FindSelect(str, start, -1, options);
+        }
     }
 }

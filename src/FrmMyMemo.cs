@@ -548,6 +548,9 @@ namespace MyMemo
         try
         {
           txbContent.Rtf = attribute;
+          // RTF that does not give back the stored text (Mono's RichTextBox misreads non-ASCII RTF)
+          // gives way to the stored text.
+          if (txbContent.Text != content) txbContent.Text = content;
         }
         catch (Exception)
         {
@@ -2072,7 +2075,9 @@ namespace MyMemo
       }
       else if (rtb != null)
       {
-        rtb.Paste();
+        // Mono's RichTextBox garbles non-ASCII RTF, so there the clipboard's plain text is pasted.
+        if (Type.GetType("Mono.Runtime") == null) rtb.Paste();
+        else rtb.Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
       }
       else if (cmb != null)
       {

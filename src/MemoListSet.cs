@@ -70,7 +70,7 @@ namespace MyMemo {
             MemoListSet mls = objSet;
             CommonApp.appConfig.MyData.ListContentWrap = mls.本文折り返し;
             CommonApp.appConfig.MyData.ListTextFont = Util.GetInstance().ConvFontToText(mls.フォント);
-            CommonApp.appConfig.MyLayout.ListClmnSize.content = (byte)mls.本文列幅;
+            CommonApp.appConfig.MyLayout.ListClmnSize.content = mls.本文列幅;
             // Values 0–4 fit in a byte. This is the reverse of the index lookup in Load.
             CommonApp.appConfig.MyData.ListDateFormat =
                                                           (byte)(MemoListSet.DateTimeFormat)mls.更新日時形式;

@@ -29,6 +29,7 @@ namespace MyMemo.Tests
             Environment.CurrentDirectory = Dir;
             Seen.Clear();
             answers.Clear();
+            Answer();
             var main = new CommonApp();
             main.InitApp();
             var frm = new FrmMyMemo();
@@ -121,7 +122,15 @@ namespace MyMemo.Tests
                     waited = 0;
                     answered.Add(f);
                     Seen.Add(answers.Count == 0 ? "unexpected " + seen : seen);
-                    (answers.Count == 0 ? Cancel : answers.Dequeue())(f);
+                    try
+                    {
+                        (answers.Count == 0 ? Cancel : answers.Dequeue())(f);
+                    }
+                    catch (Exception ex)
+                    {
+                        Seen.Add("answer failed: " + ex.Message);
+                        Cancel(f);
+                    }
                     return;
                 }
             };
@@ -130,6 +139,7 @@ namespace MyMemo.Tests
 
         public static void Close(Form frm)
         {
+            answers.Clear();
             frm.Close();
             frm.Dispose();
             Application.DoEvents();

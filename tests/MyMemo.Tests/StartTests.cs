@@ -20,5 +20,23 @@ namespace MyMemo.Tests
                 App.Close(frm);
             }
         }
+
+        [Fact]
+        public void ExitWritesWindowPlaceAndCurrentMemoToTheSettings()
+        {
+            FrmMyMemo frm = App.Start();
+            App.Add(frm, "家", "一", "本文");
+            App.Add(frm, "家", "二", "本文");
+            App.Click(frm, "PreviousDataToolStripMenuItem_Click");
+            frm.Location = new System.Drawing.Point(123, 45);
+            frm.Size = new System.Drawing.Size(700, 500);
+            App.Answer(App.Yes, App.No);
+            App.Click(frm, "ToolStripMenuItemFinish_Click");
+            string xml = App.Config;
+            Assert.Contains("<InputLoc XPnt=\"123\" YPnt=\"45\" />", xml);
+            Assert.Contains("<InputSize Width=\"700\" Height=\"500\" />", xml);
+            Assert.Contains("<ItemIndex>0</ItemIndex>", xml);
+            frm.Dispose();
+        }
     }
 }
