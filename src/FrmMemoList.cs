@@ -38,9 +38,10 @@ namespace MyMemo
         // リスト画面
         public FrmMemoList(FrmMyMemo parent)
         {
+            // Set before InitializeComponent, whose autoscaling may raise SizeChanged under Mono.
+            appConfig = CommonApp.appConfig;
             InitializeComponent();
             frmParent = parent;
-            appConfig = CommonApp.appConfig;
             txbKeyword.ContextMenuStrip = contextMenuStripKeyword;
 
             mMoveBuffer = new List<MoveData>();
@@ -332,9 +333,7 @@ namespace MyMemo
                 dataGridView.Rows[idx].Selected = true;
                 dataGridView.CurrentCell = dataGridView[0, idx];
 
-                // The last index passed in is count - 1, so selecting the final row shows the
-                // label without a number.
-                SetNoStatusBar(frmParent.dataItemIndex, dataGridView.Rows.Count - 1, dataGridView);
+                SetNoStatusBar(frmParent.dataItemIndex, dataGridView.Rows.Count, dataGridView);
 
                 dataGridView.FirstDisplayedScrollingRowIndex = idx;
             }
@@ -391,8 +390,7 @@ namespace MyMemo
         // ステータスバーNO表示
         private void SetNoStatusBar(int idx, int showcnt, DataGridView dgv)
         {
-            // A number is shown only for idx below showcnt. Callers pass row count - 1, so the
-            // last row gets the bare label.
+            // A number is shown only for idx below showcnt, the number of rows.
             if (idx < showcnt)
             {
                 tsStatusLabelNo.Text = "番号：" + dgv.Rows[idx].Cells[0].Value.ToString();
@@ -497,7 +495,7 @@ namespace MyMemo
 
             if (dataGridView.CurrentRow.Index != idx)
             {
-                UpdateMemoListSelectRow(iMax, idx);
+                UpdateMemoListSelectRow(dataGridView.CurrentRow.Index, idx);
             }
         }
 
@@ -546,6 +544,7 @@ namespace MyMemo
                 MessageBox.Show("メモを見つけることができませんでした。");
                 return;
             }
+            SetRowEnterEvent(false);
             // 更新前の行を削除する
             while (dataGridView.Rows.Count > 0)
             {
@@ -572,6 +571,7 @@ namespace MyMemo
                 // Attribute
                 dataGridView.Rows[i].Cells[6].Value = dr[i]["修飾"].ToString();
             }
+            SetRowEnterEvent(true);
             // The first hit is loaded into the input window.
             frmParent.UpdateInputWindow(dataGridView.Rows[0].Cells[2].Value.ToString(), dataGridView.Rows[0].Cells[3].Value.ToString(), dataGridView.Rows[0].Cells[4].Value.ToString(), dataGridView.Rows[0].Cells[5].Value.ToString(), dataGridView.Rows[0].Cells[6].Value.ToString());
         }
@@ -680,7 +680,7 @@ namespace MyMemo
             {
                 frmParent.UpdateInputWindow("", "", "", "", "");
             }
-            SetNoStatusBar(idx, dgvMemoList.Rows.Count - 1, dgvMemoList);
+            SetNoStatusBar(idx, dgvMemoList.Rows.Count, dgvMemoList);
         }
 
         // メモ検索
@@ -721,7 +721,9 @@ namespace MyMemo
                 return;
             }
 
+            SetRowEnterEvent(false);
             UpdateMemoList();
+            SetRowEnterEvent(true);
             if (dgvMemoList.CurrentRow.Index < dgvMemoList.Rows.Count)
             {
                 UpdateRowEnter(dgvMemoList.CurrentRow.Index);

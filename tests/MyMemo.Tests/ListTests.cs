@@ -1,0 +1,125 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MyMemo.Tests
+{
+    public class ListTests : IDisposable
+    {
+        readonly FrmMyMemo frm = App.Start();
+        FrmMemoList list;
+
+        public ListTests()
+        {
+            foreach (string t in new[] { "一", "二", "三", "四", "五" }) App.Add(frm, t == "三" ? "仕事" : "家", t, t + "の本文");
+            App.Click(frm, "TsmMemoList_Click");
+            list = frm.frmMemoList;
+        }
+
+        public void Dispose()
+        {
+            App.Close(frm);
+        }
+
+        DataGridView Grid => App.Get<DataGridView>(list, "dgvMemoList");
+        string Status => App.Get<ToolStripStatusLabel>(list, "tsStatusLabelNo").Text;
+        string Title => App.Get<TextBox>(frm, "txbTitle").Text;
+        string[] Rows() => Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[4].Value.ToString()).ToArray();
+        string[] Titles() => App.Table(frm).Rows.Cast<System.Data.DataRow>().Select(r => (string)r["ﾀｲﾄﾙ"]).ToArray();
+
+        void Select(int row)
+        {
+            Grid.CurrentCell = Grid[0, row];
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void ListShowsEveryMemoWithTheCurrentOneSelected()
+        {
+            Assert.Equal(new[] { "一", "二", "三", "四", "五" }, Rows());
+            Assert.Equal(4, Grid.CurrentRow.Index);
+            Assert.Equal("番号：5", Status);
+        }
+
+        [Fact]
+        public void SelectingARowShowsItsMemo()
+        {
+            Select(1);
+            Assert.Equal("二", Title);
+            Assert.Equal("番号：2", Status);
+        }
+
+        [Theory]
+        [InlineData("分類", "仕事", new[] { "三" })]
+        [InlineData("本文", "の本", new[] { "一", "二", "三", "四", "五" })]
+        [InlineData("ﾀｲﾄﾙ", "[%", new string[0])]
+        public void SearchFindsTheKeywordInTheChosenColumn(string column, string keyword, string[] found)
+        {
+            App.Get<ComboBox>(list, "cmbKeyword").Text = column;
+            App.Get<TextBox>(list, "txbKeyword").Text = keyword;
+            if (found.Length == 0) App.Answer(App.OK);
+            App.Click(list, "btnFind_Click");
+            if (found.Length == 0)
+            {
+                Assert.Equal(":メモを見つけることができませんでした。", App.Seen.Last());
+                return;
+            }
+            Assert.Equal(found, Rows().OrderBy(t => Array.IndexOf(found, t)));
+            Assert.Equal(Rows()[0], Title);
+        }
+
+        [Fact]
+        public void ShowAllStaysOnTheCurrentMemo()
+        {
+            Select(2);
+            App.Click(list, "btnAll_Click");
+            Assert.Equal(5, Grid.Rows.Count);
+            Assert.Equal("三", Title);
+        }
+
+        [Fact]
+        public void DeleteSelectedRowsAndUndoInTheMainWindow()
+        {
+            Select(1);
+            Grid.Rows[3].Selected = true;
+            App.Answer(App.OK);
+            App.Click(list, "btnDel_Click");
+            Assert.Equal(new[] { "一", "三", "五" }, Titles());
+            Assert.Equal(new[] { "一", "三", "五" }, Rows());
+            App.Click(frm, "ToolStripMenuItemUndo_Click");
+            Assert.Equal(4, App.Table(frm).Rows.Count);
+        }
+
+        [Theory]
+        [InlineData("rbtPrvInsert", true, new[] { "一", "二", "五", "三", "四" })]
+        [InlineData("rbtNxtInsert", true, new[] { "一", "二", "三", "五", "四" })]
+        [InlineData("rbtPrvInsert", false, new[] { "一", "二", "三", "四", "五" })]
+        public void CutMoveAndStoreTheOrder(string position, bool ok, string[] order)
+        {
+            Select(4);
+            App.Click(list, "btnCut_Click");
+            var move = App.Get<FrmMoveMemo>(list, "_frmMoveMemo");
+            Select(2);
+            App.Get<RadioButton>(move, position).Checked = true;
+            if (ok) App.Click(move, "btnOK_Click"); else move.Close();
+            Application.DoEvents();
+            Assert.Equal(order, Rows());
+            App.Answer(App.Yes);
+            App.Click(list, "btnUpdate_Click");
+            Assert.Equal(order, Titles());
+        }
+
+        [Fact]
+        public void ListPlaceAndColumnWidthsAreKept()
+        {
+            list.Location = new System.Drawing.Point(70, 80);
+            list.Size = new System.Drawing.Size(850, 420);
+            Grid.Columns[3].Width = 120;
+            list.Close();
+            Application.DoEvents();
+            var layout = CommonApp.appConfig.MyLayout;
+            Assert.Equal(new[] { 70, 80, 850, 420, 120 }, new[] { layout.ListLoc.xPnt, layout.ListLoc.yPnt, layout.ListSize.width, layout.ListSize.height, layout.ListClmnSize.group });
+        }
+    }
+}
