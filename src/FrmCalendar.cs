@@ -245,6 +245,8 @@ namespace MyMemo
                 dgv.Rows[i].Cells[2].Value =    itemArray[i][2].ToString();
                 dgv.Rows[i].Cells[3].Value =    itemArray[i][3].ToString();
             }
+            // The row past the memos, where a click starts AddNewMemo.
+            dgv.Rows.Add();
             int rows = dgv.Rows.Count;
             // Leftover rows are removed from targetRows + 1 on, so the list ends one row past the
             // memos; a click there falls through in ShowClickRow to AddNewMemo.
@@ -330,6 +332,8 @@ namespace MyMemo
                     break;
             }
             MocCalendar.CalendarDimensions = sz;    // カレンダー列行を設定
+            // Mono's MonthCalendar does not resize itself to new dimensions; a new size makes it.
+            MocCalendar.Size = Size.Empty;
 
             // スケールファクター = DpiX / 96
             float scl = (new Form()).CreateGraphics().DpiX / 96;
@@ -579,6 +583,21 @@ namespace MyMemo
         // 
         // リストの某項目の幅を、画面幅にあわせて設定する
         //
+        // フォーム移動
+        protected override void OnMove(EventArgs e)
+        {
+            base.OnMove(e);
+
+            // As in the memo list, the normal position is kept, not a maximized one.
+            if ((appConfig == null) || (this.WindowState == FormWindowState.Maximized))
+            {
+                return;
+            }
+
+            appConfig.MyLayout.CalendarLoc.xPnt = this.Location.X;
+            appConfig.MyLayout.CalendarLoc.yPnt = this.Location.Y;
+        }
+
         private void SetTitleWidth(DataGridView dgv)
         {
             if (appConfig == null)
@@ -592,10 +611,11 @@ namespace MyMemo
             dgv.Width = x - dgv.Location.X - 30;
 
             // 　形式、分類項目の表示幅を差っ引いたサイズ
-            dgv.Columns[3].Width = dgv.Width
+            // Clamped to the minimum, as .NET Framework does and Mono does not.
+            dgv.Columns[3].Width = Math.Max(dgv.Columns[3].MinimumWidth, dgv.Width
                 - dgv.Columns[0].Width
                 - dgv.Columns[1].Width
-                - dgv.Columns[2].Width-3;
+                - dgv.Columns[2].Width-3);
 
         }
 

@@ -1239,7 +1239,7 @@ namespace MyMemo
         frmCalendar = frm;
         EnableHistControl();
 
-        frm.SetFont(Util.GetInstance().ConvTextToFont(appConfig.MyData.InputTextFont));
+        frm.SetFont(Util.GetInstance().ConvTextToFont(appConfig.MyData.CalendarTextFont));
         SetCalendarPos(frm);
         frm.Show();
         frm.FormClosing += new FormClosingEventHandler(FrmCalendar_Closed);
