@@ -580,9 +580,6 @@ namespace MyMemo
             }
         }
 
-        // 
-        // リストの某項目の幅を、画面幅にあわせて設定する
-        //
         // フォーム移動
         protected override void OnMove(EventArgs e)
         {
@@ -598,6 +595,9 @@ namespace MyMemo
             appConfig.MyLayout.CalendarLoc.yPnt = this.Location.Y;
         }
 
+        // 
+        // リストの某項目の幅を、画面幅にあわせて設定する
+        //
         private void SetTitleWidth(DataGridView dgv)
         {
             if (appConfig == null)
