@@ -79,6 +79,17 @@ namespace MyMemo.Tests
             Click(frm, "ToolStripMenuItemAdd_Click");
         }
 
+        /// <summary>
+        /// Writes a memo file in Shift_JIS into the test's folder and opens it as File > Open does.
+        /// </summary>
+        public static string Open(FrmMyMemo frm, string name, string csv)
+        {
+            string path = Path.Combine(Dir, name);
+            File.WriteAllText(path, csv, System.Text.Encoding.GetEncoding("Shift_JIS"));
+            Call(frm, "UpdateDataInFile", path);
+            return path;
+        }
+
         public static System.Data.DataTable Table(FrmMyMemo frm) => Get<System.Data.DataTable>(frm, "myDatatable");
 
         /// <summary>

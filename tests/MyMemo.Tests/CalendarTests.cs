@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -14,11 +12,9 @@ namespace MyMemo.Tests
 
         public CalendarTests()
         {
-            string path = Path.Combine(App.Dir, "days.csv");
-            File.WriteAllText(path, "更新日時,★,分類,ﾀｲﾄﾙ,本文,修飾\r\n" +
+            App.Open(frm, "days.csv", "更新日時,★,分類,ﾀｲﾄﾙ,本文,修飾\r\n" +
                 "2026/12/01 09:00:00,★,仕事,朝会,,\r\n2026/12/01 15:00:00,,家,買い物,,\r\n" +
-                "2026/12/05 10:00:00,,家,掃除,,\r\n2026/12/20 18:00:00,,仕事,忘年会,,\r\n", Encoding.GetEncoding("Shift_JIS"));
-            App.Call(frm, "UpdateDataInFile", path);
+                "2026/12/05 10:00:00,,家,掃除,,\r\n2026/12/20 18:00:00,,仕事,忘年会,,\r\n");
             App.Click(frm, "TsmCalendar_Click");
             cal = frm.frmCalendar;
         }

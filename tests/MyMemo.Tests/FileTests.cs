@@ -127,10 +127,8 @@ namespace MyMemo.Tests
         public void FileWithAnotherHeaderIsRefused()
         {
             FrmMyMemo frm = App.Start();
-            string path = Path.Combine(App.Dir, "other.csv");
-            File.WriteAllText(path, "名前,住所\r\n山田,東京\r\n", Sjis);
             App.Answer(App.OK);
-            App.Call(frm, "UpdateDataInFile", path);
+            App.Open(frm, "other.csv", "名前,住所\r\n山田,東京\r\n");
             Assert.Equal("エラー:ファイルのデータ形式が不正です。", App.Seen.Single());
             Assert.Equal("無題", frm.Text);
             App.Close(frm);
@@ -140,9 +138,7 @@ namespace MyMemo.Tests
         public void OldHeaderIsRewrittenAndOpened()
         {
             FrmMyMemo frm = App.Start();
-            string path = Path.Combine(App.Dir, "old.csv");
-            File.WriteAllText(path, "日時,★,分類,標題,本文,修飾\r\n2026/01/02 10:00:00,,家,古い,本文,\r\n", Sjis);
-            App.Call(frm, "UpdateDataInFile", path);
+            string path = App.Open(frm, "old.csv", "日時,★,分類,標題,本文,修飾\r\n2026/01/02 10:00:00,,家,古い,本文,\r\n");
             Assert.Equal(new[] { "古い" }, Titles(frm));
             Assert.StartsWith("更新日時,★,分類,ﾀｲﾄﾙ,本文,修飾", File.ReadAllText(path, Sjis));
             App.Close(frm);
