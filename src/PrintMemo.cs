@@ -113,6 +113,14 @@ namespace MyMemo
     //表示ページのレンダリング
     private void pd_PrintPage(object sender, PrintPageEventArgs e)
     {
+      // Mono's printer page takes coordinates and font sizes in points, while its measures and
+      // MarginBounds are in hundredths of an inch, the unit of .NET Framework and of the preview.
+      // Its pages share one Graphics, so the scale is set anew on each.
+      if (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview)
+      {
+        e.Graphics.ResetTransform();
+        e.Graphics.ScaleTransform(72f / 100, 72f / 100);
+      }
       //マージン領域内にテキストを表示
       int left = e.MarginBounds.Left;
       int top = e.MarginBounds.Top;

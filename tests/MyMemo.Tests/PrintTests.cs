@@ -20,7 +20,11 @@ namespace MyMemo.Tests
             FrmMyMemo frm = App.Start();
             App.Add(frm, "仕事", "会議", "予算の確認");
             App.Add(frm, "家", "買い物", "牛乳");
-            App.Add(frm, "家", "掃除", "台所");
+            // Ten more memos of four lines each, one line longer than the page is wide, take the
+            // list past the first page.
+            string[] bodies = Enumerable.Range(1, 10).Select(i => string.Join("\r\n", Enumerable.Range(1, 4).Select(j =>
+                "memo" + i + "line" + j + (i == 3 && j == 2 ? string.Concat(Enumerable.Range(1, 40).Select(k => " word" + k)) : "")))).ToArray();
+            for (int i = 0; i < bodies.Length; i++) App.Add(frm, "家", "t" + i, bodies[i]);
             App.Answer(App.FileName(Path.Combine(App.Dir, "print.csv")));
             App.Click(frm, "ToolStripMenuItemFileSaveName_Click");
             string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
@@ -36,10 +40,22 @@ namespace MyMemo.Tests
             }
             Assert.NotNull(pdf);
             Thread.Sleep(1000);
-            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "-raw \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
             string text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            foreach (string s in new[] { "print", "家", "会議", "予算の確認", "買い物", "牛乳", "掃除", "台所" }) Assert.Contains(s, text);
+            foreach (string s in new[] { "print", "家", "会議", "予算の確認", "買い物", "牛乳" }) Assert.Contains(s, text);
+            // Every line of every body is there once and in order, the long one wrapped inside the page.
+            string all = string.Concat(text.Where(c => !char.IsWhiteSpace(c)));
+            int at = 0;
+            foreach (string line in bodies.SelectMany(b => b.Split('\n')))
+            {
+                string expected = line.Replace(" ", "").Trim();
+                int found = all.IndexOf(expected, at, StringComparison.Ordinal);
+                Assert.True(found >= 0, expected + " missing in order from:\n" + text);
+                Assert.Equal(-1, all.IndexOf(expected, found + expected.Length, StringComparison.Ordinal));
+                at = found + expected.Length;
+            }
+            Assert.True(text.Split('\f').Length > 2, "a single page:\n" + text);
         }
 
         [Fact]
