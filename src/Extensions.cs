@@ -48,5 +48,25 @@ namespace MyMemo
         {
             return self.FindSelect(str, start, -1, options);
         }
+
+        /// <summary>
+        /// Mono registers no shortcut key of a ContextMenuStrip item that gets its keys after it is
+        /// added, as the designer code does; there the focused control's menu item is clicked here,
+        /// as .NET Framework does itself.
+        /// </summary>
+        public static bool ProcessContextMenuKey(this Form self, Keys keyData)
+        {
+            ContextMenuStrip menu = self.ActiveControl?.ContextMenuStrip;
+            if (Type.GetType("Mono.Runtime") == null || menu == null) return false;
+            foreach (ToolStripItem item in menu.Items)
+            {
+                if (item is ToolStripMenuItem menuItem && menuItem.Enabled && menuItem.ShortcutKeys == keyData)
+                {
+                    menuItem.PerformClick();
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }

@@ -43,6 +43,8 @@ namespace MyMemo
             InitializeComponent();
             frmParent = parent;
             txbKeyword.ContextMenuStrip = contextMenuStripKeyword;
+            // Mono's TextBox shows its own menu where one is set instead of the ContextMenuStrip.
+            txbKeyword.ContextMenu = null;
 
             mMoveBuffer = new List<MoveData>();
             mSaveRowsCount = parent.myDatatable.Rows.Count;
@@ -817,6 +819,12 @@ namespace MyMemo
         public void SetContentWidth(int width)
         {
             dgvMemoList.Columns[5].Width = width;
+        }
+
+        // コンテキストメニューのショートカットキー
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return this.ProcessContextMenuKey(keyData) || base.ProcessCmdKey(ref msg, keyData);
         }
 
         // フォーム移動

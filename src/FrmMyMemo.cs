@@ -247,6 +247,8 @@ namespace MyMemo
 
       cmbGroup.ContextMenuStrip = contextMenuStripGroup;
       txbTitle.ContextMenuStrip = contextMenuStripTitle;
+      // Mono's TextBox shows its own menu where one is set instead of the ContextMenuStrip.
+      txbTitle.ContextMenu = null;
       txbContent.ContextMenuStrip = contextMenuStripContent;
       CmbPriority.ContextMenuStrip = new ContextMenuStrip();
 
@@ -3546,6 +3548,12 @@ namespace MyMemo
         frmCalendar.SetBackColorList();
         frmCalendar.SetBackColorWindow();
       }
+    }
+
+    // コンテキストメニューのショートカットキー
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    {
+      return this.ProcessContextMenuKey(keyData) || base.ProcessCmdKey(ref msg, keyData);
     }
 
     protected override void Dispose(bool disposing)
