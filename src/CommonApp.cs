@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Web;
 using System.Drawing;
+using System.Text.RegularExpressions;
 
 namespace MyMemo
 {
@@ -235,6 +236,13 @@ namespace MyMemo
         {
             // Each RGB channel is flipped, so a white background with black text becomes black
             // with white text. Running it twice on the same range restores the original colors.
+            // Mono's RichTextBox does not paint SelectionBackColor, so there the match is marked
+            // by the highlight colour on the box's own background.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                rtb.SelectionColor = SystemColors.Highlight;
+                return;
+            }
             rtb.SelectionBackColor = Color.FromArgb(255 - rtb.SelectionBackColor.R, 255 - rtb.SelectionBackColor.G, 255 - rtb.SelectionBackColor.B);
             rtb.SelectionColor = Color.FromArgb(255 - rtb.SelectionColor.R, 255 - rtb.SelectionColor.G, 255 - rtb.SelectionColor.B);
         }
@@ -615,12 +623,19 @@ namespace MyMemo
                     break;
                 }
                 //検索された文字列を置換する
-                mContent.SelectedText = mContent.SelectedText.Replace(oldStr, newStr);
+                mContent.SelectedText = ReplaceSelectedText(oldStr, newStr);
                 // The next search begins at the start of the replaced text rather than after it.
                 // If newStr contains oldStr, the loop can find its own output again.
                 pos = mContent.SelectionStart;
             }
             mContent.Select(start, len);
+        }
+
+        // 選択中の文字列の置換：大文字小文字の区別は検索と同じ指定に従う
+        private string ReplaceSelectedText(string oldStr, string newStr)
+        {
+            RegexOptions options = (mFindOption & RichTextBoxFinds.MatchCase) != 0 ? RegexOptions.None : RegexOptions.IgnoreCase;
+            return Regex.Replace(mContent.SelectedText, Regex.Escape(oldStr), newStr.Replace("$", "$$"), options);
         }
 
         private void btnReplace_Click(object sender, EventArgs e)
@@ -629,7 +644,7 @@ namespace MyMemo
             if (oldStr.Length > 0)
             {
                 //検索された文字列を置換する
-                mContent.SelectedText = mContent.SelectedText.Replace(oldStr, txbNewText.Text);
+                mContent.SelectedText = ReplaceSelectedText(oldStr, txbNewText.Text);
                 // After a replacement, the next match is searched for in the direction of the last
                 // search button used.
                 if (mFindDown)

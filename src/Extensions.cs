@@ -36,11 +36,12 @@ namespace MyMemo
         }
 
         /// <summary>
-        /// RichTextBox.Find that selects the match, as .NET Framework's Find does and Mono's does not.
+        /// RichTextBox.Find that selects the match, as .NET Framework's Find does and Mono's does not;
+        /// an empty string is no match there, where Mono's Find throws.
         /// </summary>
         public static int FindSelect(this RichTextBox self, string str, int start, int end, RichTextBoxFinds options)
         {
-            int pos = self.Find(str, start, end, options);
+            int pos = str.Length > 0 ? self.Find(str, start, end, options) : -1;
             if (pos >= 0) self.Select(pos, str.Length);
             return pos;
         }
