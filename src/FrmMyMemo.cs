@@ -55,6 +55,8 @@ namespace MyMemo
 
     Memento mMemento;
     static List<string> cmbUndoTexts = new List<string>();
+    // 分類の項目リストを開いたときの入力
+    string mDropDownGroupText = "";
 
     public DataTable myDatatable;
     static AppConfig appConfig;
@@ -501,9 +503,11 @@ namespace MyMemo
     {
       if (UpdateInputMemo(priority, group, title, content, attribute))
       {
-        SetPrvEditText();
         // 一覧の行から値を反映した場合は、現在行位置を変える
         this.dataItemIndex = GetDataTableIndex(group, title);
+        // 該当するメモが無ければ、入力クリア後と同じく最終行の次
+        if (this.dataItemIndex < 0) this.dataItemIndex = myDatatable.Rows.Count;
+        SetPrvEditText();
       }
     }
 
@@ -985,6 +989,8 @@ namespace MyMemo
       SetPrvEditText();
 
       if (filepath == null) return false;
+      // 読み込んだファイルは保存済み
+      SetFileSaved(true);
 
       // メモリストテーブル更新
       if (frmMemoList != null)
@@ -1489,16 +1495,16 @@ namespace MyMemo
         indexNew = count - 1;
       }
 
-      // 現在行位置を設定
-      this.dataItemIndex = indexNew;
-
-      // メモ一覧テーブルに変更を指示
-      if (frmMemoList != null) frmMemoList.UpdateMemoListSelectRow(indexOrg, indexNew);
-
       // 値設定
       if (!UpdateInputMemo(myDatatable.Rows[indexNew].ItemArray[1].ToString(), myDatatable.Rows[indexNew].ItemArray[2].ToString(), myDatatable.Rows[indexNew].ItemArray[3].ToString(), myDatatable.Rows[indexNew].ItemArray[4].ToString(), myDatatable.Rows[indexNew].ItemArray[5].ToString())) return;
 
+      // 現在行位置を設定
+      this.dataItemIndex = indexNew;
+
       SetPrvEditText();
+
+      // メモ一覧テーブルに変更を指示
+      if (frmMemoList != null) frmMemoList.UpdateMemoListSelectRow(indexOrg, indexNew);
     }
 
     // 後情報への移動
@@ -1523,16 +1529,16 @@ namespace MyMemo
         indexNew = 0;
       }
 
-      // 現在行位置を設定
-      this.dataItemIndex = indexNew;
-
-      // メモ一覧テーブルに変更を指示
-      if (frmMemoList != null) frmMemoList.UpdateMemoListSelectRow(indexOrg, indexNew);
-
       // 値設定
       if (!UpdateInputMemo(myDatatable.Rows[indexNew].ItemArray[1].ToString(), myDatatable.Rows[indexNew].ItemArray[2].ToString(), myDatatable.Rows[indexNew].ItemArray[3].ToString(), myDatatable.Rows[indexNew].ItemArray[4].ToString(), myDatatable.Rows[indexNew].ItemArray[5].ToString())) return;
 
+      // 現在行位置を設定
+      this.dataItemIndex = indexNew;
+
       SetPrvEditText();
+
+      // メモ一覧テーブルに変更を指示
+      if (frmMemoList != null) frmMemoList.UpdateMemoListSelectRow(indexOrg, indexNew);
     }
 
     // 登録前と比較して編集差あり
@@ -2041,7 +2047,7 @@ namespace MyMemo
       else if (cmb != null)
       {
         Clipboard.SetText(cmb.SelectedText);
-        cmb.Text = cmb.Text.Replace(cmb.SelectedText, "");
+        cmb.Text = cmb.Text.Remove(cmb.SelectionStart, cmb.SelectionLength);
       }
     }
 
@@ -2347,7 +2353,15 @@ namespace MyMemo
     private void cmbGroup_SelectionChangeCommitted(object sender, EventArgs e)
     {
       ComboBox cmb = (ComboBox)sender;
-      cmbUndoTexts.Add(cmb.Text);
+      // A pick from the open list stores the text the box held when it opened: Mono has put the
+      // picked item in the box by now, where .NET Framework still shows the old text.
+      cmbUndoTexts.Add(cmb.DroppedDown ? mDropDownGroupText : cmb.Text);
+    }
+
+    // 項目リスト表示時イベント
+    private void cmbGroup_DropDown(object sender, EventArgs e)
+    {
+      mDropDownGroupText = ((ComboBox)sender).Text;
     }
 
     // 検索メニュー
@@ -2781,7 +2795,9 @@ namespace MyMemo
             // メモリストテーブルの行更新
             if (frmMemoList != null)
             {
+              frmMemoList.SetRowEnterEvent(false);
               frmMemoList.UpdateMemoListRow(row);
+              frmMemoList.SetRowEnterEvent(true);
             }
 
             // Undo,Redo消去
@@ -3012,7 +3028,7 @@ namespace MyMemo
       {
         // 色選択ダイアログ
         ColorDialog colDlg = new ColorDialog();
-        colDlg.Color = ColorTranslator.FromHtml(appConfig.MyData.InputHpenColor);
+        colDlg.Color = ColorTranslator.FromHtml(appConfig.MyData.InputTextColor);
         colDlg.AllowFullOpen = true;
         colDlg.SolidColorOnly = false;
         colDlg.CustomColors = new int[] { 0x33, 0x66, 0x99, 0xCC, 0x3300, 0x3333, 0x3366, 0x3399, 0x33CC, 0x6600, 0x6633, 0x6666, 0x6699, 0x66CC, 0x9900, 0x9933 };
@@ -3724,6 +3740,7 @@ namespace MyMemo
       this.cmbGroup.Size = new System.Drawing.Size(368, 28);
       this.cmbGroup.TabIndex = 2;
       this.cmbGroup.SelectionChangeCommitted += new System.EventHandler(this.cmbGroup_SelectionChangeCommitted);
+      this.cmbGroup.DropDown += new System.EventHandler(this.cmbGroup_DropDown);
       this.cmbGroup.MouseDown += new System.Windows.Forms.MouseEventHandler(this.cmbGroup_MouseDown);
       // 
       // menuStrip1
