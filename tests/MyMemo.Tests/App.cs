@@ -57,6 +57,15 @@ namespace MyMemo.Tests
 
         public static void Click(object form, string handler) => Call(form, handler, form, EventArgs.Empty);
 
+        /// <summary>
+        /// A key pressed in the focused control: its ProcessCmdKey, which hands the key on to the form.
+        /// </summary>
+        public static void Key(ContainerControl form, Control focus, Keys keys)
+        {
+            if (form.ActiveControl != focus) form.ActiveControl = focus;
+            Call(focus, "ProcessCmdKey", Message.Create(focus.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero), keys);
+        }
+
         public static T Get<T>(object target, string field)
         {
             for (Type t = target.GetType(); ; t = t.BaseType)

@@ -90,7 +90,12 @@ namespace MyMemo.Tests
             App.Click(cal, "BtnAdd_Click");
             var body = App.Get<RichTextBox>(frm, "txbContent").Text;
             Assert.Equal("【2026/12/06 14:00 ～ 2026/12/06 15:30】", body.TrimEnd());
-            App.Add(frm, "家", "歯医者", body);
+            // 直前に挿入 with no memo shown stores it as after a clear.
+            App.Get<ComboBox>(frm, "cmbGroup").Text = "家";
+            App.Get<TextBox>(frm, "txbTitle").Text = "歯医者";
+            App.Answer(f => { App.Get<RadioButton>(f, "rbtPreInsert").Checked = true; App.Get<Button>(f, "btnAdd").PerformClick(); });
+            App.Click(frm, "ToolStripMenuItemAdd_Click");
+            Assert.Equal("歯医者", App.Table(frm).Rows[4]["ﾀｲﾄﾙ"]);
             Assert.Equal("2026/12/06 14:00:00", App.Table(frm).Select("ﾀｲﾄﾙ = '歯医者'")[0]["更新日時"]);
             Pick(6);
             Assert.Equal(new[] { "歯医者" }, Listed());

@@ -81,11 +81,14 @@ namespace MyMemo.Tests
             string path = SaveAs(frm, "drop.csv");
             App.Answer(App.Yes);
             App.Click(frm, "ToolStripMenuItemNewFile_Click");
+            App.Add(frm, "家", "料理", "カレー");
             var data = new DataObject(DataFormats.FileDrop, new[] { path });
             App.Call(frm, "FrmMyMemo_DragDrop", frm, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             Assert.Equal("drop.csv", frm.Text);
             Assert.Equal(3, App.Table(frm).Rows.Count);
+            // The file just opened holds no change, so closing asks nothing.
             App.Close(frm);
+            Assert.DoesNotContain(App.Seen, s => s.StartsWith("unexpected"));
         }
 
         [Fact]

@@ -45,9 +45,11 @@ namespace MyMemo.Tests
         [Fact]
         public void SelectingARowShowsItsMemo()
         {
+            App.Table(frm).Rows[1]["更新日時"] = "2026/01/02 03:04:05";
             Select(1);
             Assert.Equal("二", Title);
             Assert.Equal("番号：2", Status);
+            Assert.Equal("更新日時：2026/01/02 03:04:05", App.Get<ToolStripStatusLabel>(frm, "TssLblDateTime").Text);
         }
 
         [Theory]
@@ -59,7 +61,7 @@ namespace MyMemo.Tests
             App.Get<ComboBox>(list, "cmbKeyword").Text = column;
             App.Get<TextBox>(list, "txbKeyword").Text = keyword;
             if (found.Length == 0) App.Answer(App.OK);
-            App.Click(list, "btnFind_Click");
+            App.Key(list, Grid, Keys.Control | Keys.F);
             if (found.Length == 0)
             {
                 Assert.Equal(":メモを見つけることができませんでした。", App.Seen.Last());
@@ -73,7 +75,7 @@ namespace MyMemo.Tests
         public void ShowAllStaysOnTheCurrentMemo()
         {
             Select(2);
-            App.Click(list, "btnAll_Click");
+            App.Key(list, Grid, Keys.Control | Keys.A);
             Assert.Equal(5, Grid.Rows.Count);
             Assert.Equal("三", Title);
         }
@@ -81,10 +83,12 @@ namespace MyMemo.Tests
         [Fact]
         public void DeleteSelectedRowsAndUndoInTheMainWindow()
         {
+            list.ActiveControl = Grid;
             Select(1);
             Grid.Rows[3].Selected = true;
             App.Answer(App.OK);
-            App.Click(list, "btnDel_Click");
+            App.Key(list, Grid, Keys.Delete);
+            Assert.Equal("確認:選択されたメモを削除します。よろしいですか。", App.Seen.Last());
             Assert.Equal(new[] { "一", "三", "五" }, Titles());
             Assert.Equal(new[] { "一", "三", "五" }, Rows());
             App.Click(frm, "ToolStripMenuItemUndo_Click");
@@ -97,8 +101,9 @@ namespace MyMemo.Tests
         [InlineData("rbtPrvInsert", false, new[] { "一", "二", "三", "四", "五" })]
         public void CutMoveAndStoreTheOrder(string position, bool ok, string[] order)
         {
+            list.ActiveControl = Grid;
             Select(4);
-            App.Click(list, "btnCut_Click");
+            App.Key(list, Grid, Keys.Control | Keys.X);
             var move = App.Get<FrmMoveMemo>(list, "_frmMoveMemo");
             Select(2);
             App.Get<RadioButton>(move, position).Checked = true;
@@ -106,7 +111,7 @@ namespace MyMemo.Tests
             Application.DoEvents();
             Assert.Equal(order, Rows());
             App.Answer(App.Yes);
-            App.Click(list, "btnUpdate_Click");
+            App.Key(list, Grid, Keys.Control | Keys.U);
             Assert.Equal(order, Titles());
         }
 

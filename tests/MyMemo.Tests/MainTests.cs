@@ -106,6 +106,7 @@ namespace MyMemo.Tests
         public void UndoAndRedoOfAddOverwriteAndDelete()
         {
             ThreeMemos();
+            App.Click(frm, "TsmMemoList_Click");
             Body.Text = "台所と風呂";
             App.Click(frm, "ToolStripMenuItemWrite_Click");
             frm.RemoveDataTable("家", "買い物");
@@ -124,6 +125,7 @@ namespace MyMemo.Tests
             Assert.Empty(App.Table(frm).Rows);
             App.Click(frm, "ToolStripMenuItemRedo_Click");
             Assert.Equal(new[] { "(1) 議題" }, Titles());
+            Assert.DoesNotContain(App.Seen, s => s.Contains("警告"));
         }
 
         [Fact]
@@ -140,6 +142,11 @@ namespace MyMemo.Tests
             App.Click(frm, "PreviousDataToolStripMenuItem_Click");
             Assert.Equal("掃除", Title.Text);
             Assert.Single(App.Seen.Where(s => s.StartsWith("警告")));
+            // いいえ leaves the index on the memo shown, so F8 overwrites that one.
+            Title.Text = "Milk";
+            App.Answer(App.Yes);
+            App.Click(frm, "ToolStripMenuItemWrite_Click");
+            Assert.Equal(new[] { "(1) 議題", "買い物", "Milk" }, Titles());
         }
 
         [Fact]
@@ -164,12 +171,26 @@ namespace MyMemo.Tests
             App.Call(frm, "DelToolStripMenuItem_Click", App.Get<ToolStripMenuItem>(frm, "DelToolStripMenuItemTitle"), EventArgs.Empty);
             Assert.Equal("", Title.Text);
 
-            Group.Focus();
-            Group.Text = "一";
-            App.Call(frm, "cmbGroup_SelectionChangeCommitted", Group, EventArgs.Empty);
-            Group.Text = "二";
-            App.Call(frm, "UndoToolStripMenuItem_Click", App.Get<ToolStripMenuItem>(frm, "UndoToolStripMenuItemGroup"), EventArgs.Empty);
-            Assert.Equal("一", Group.Text);
+            frm.ActiveControl = Group;
+            Group.Text = "仕事AB-AB";
+            Group.Select(5, 2);
+            App.Key(frm, Group, Keys.Control | Keys.X);
+            Assert.Equal("仕事AB-", Group.Text);
+
+            // Picks from the open list, where Mono's box already shows the pick when it is committed.
+            Group.Items.AddRange(new object[] { "買物", "趣味" });
+            Group.Text = "Q";
+            foreach (int pick in new[] { 0, 1 })
+            {
+                Group.DroppedDown = true;
+                Group.SelectedIndex = pick;
+                App.Call(frm, "cmbGroup_SelectionChangeCommitted", Group, EventArgs.Empty);
+                Group.DroppedDown = false;
+            }
+            App.Key(frm, Group, Keys.Control | Keys.Z);
+            Assert.Equal("買物", Group.Text);
+            App.Key(frm, Group, Keys.Control | Keys.Z);
+            Assert.Equal("Q", Group.Text);
         }
 
         [Fact]
@@ -177,8 +198,11 @@ namespace MyMemo.Tests
         {
             Body.Text = "abc abc abc";
             Body.Select(0, 0);
-            App.Click(frm, "FindToolStripMenuItem_Click");
+            App.Key(frm, Body, Keys.Control | Keys.F);
             var find = App.Get<FrmContentFind>(frm, "frmContentFind");
+            // An empty search finds nothing and changes nothing.
+            foreach (string button in new[] { "btnDown_Click", "btnUp_Click", "btnAllFind_Click" }) App.Click(find, button);
+            Assert.Equal("abc abc abc", Body.Text);
             App.Get<TextBox>(find, "txbFindText").Text = "abc";
             App.Click(find, "btnDown_Click");
             App.Click(find, "btnDown_Click");
@@ -188,11 +212,15 @@ namespace MyMemo.Tests
             Assert.Equal(0, Body.SelectionStart);
             App.Click(find, "btnAllFind_Click");
             Body.Select(8, 3);
-            Assert.NotEqual(Body.BackColor, Body.SelectionBackColor);
+            // Mono paints no SelectionBackColor: a match stays readable on the box's own background
+            // and is marked apart from the text.
+            Assert.NotEqual(Body.BackColor.ToArgb(), Body.SelectionColor.ToArgb());
+            Assert.NotEqual(Body.ForeColor.ToArgb(), Body.SelectionColor.ToArgb());
             find.Close();
             Application.DoEvents();
             Body.Select(8, 3);
             Assert.Equal(Color.White.ToArgb(), Body.SelectionBackColor.ToArgb());
+            Assert.Equal(Body.ForeColor.ToArgb(), Body.SelectionColor.ToArgb());
         }
 
         [Fact]
@@ -200,7 +228,7 @@ namespace MyMemo.Tests
         {
             Body.Text = "犬と犬と犬";
             Body.Select(0, 0);
-            App.Click(frm, "ReplaceToolStripMenuItem_Click");
+            App.Key(frm, Body, Keys.Control | Keys.R);
             var rep = App.Get<FrmContentReplace>(frm, "frmContentReplace");
             App.Get<TextBox>(rep, "txbOldText").Text = "犬";
             App.Get<TextBox>(rep, "txbNewText").Text = "猫";
@@ -210,6 +238,21 @@ namespace MyMemo.Tests
             App.Click(rep, "btnAllReplace_Click");
             Assert.Equal("猫と猫と猫", Body.Text);
             App.Click(rep, "btnUp_Click");
+
+            // Without 大文字小文字の区別 every match is replaced whatever its case; with it, only "fox".
+            const string foxes = "red fox, blue fox\n\"quick\" Fox jumps\n日本語の行 fox\nlast FOX";
+            App.Get<TextBox>(rep, "txbOldText").Text = "fox";
+            App.Get<TextBox>(rep, "txbNewText").Text = "cat";
+            Body.Text = foxes;
+            Body.Select(0, 3);
+            App.Click(rep, "btnReplace_Click");
+            Assert.Equal(foxes, Body.Text);
+            App.Click(rep, "btnAllReplace_Click");
+            Assert.Equal("red cat, blue cat\n\"quick\" cat jumps\n日本語の行 cat\nlast cat", Body.Text);
+            App.Get<CheckBox>(rep, "chbMatchCase").Checked = true;
+            Body.Text = foxes;
+            App.Click(rep, "btnAllReplace_Click");
+            Assert.Equal("red cat, blue cat\n\"quick\" Fox jumps\n日本語の行 cat\nlast FOX", Body.Text);
             rep.Close();
         }
 
@@ -218,7 +261,7 @@ namespace MyMemo.Tests
         {
             Body.Text = "一行目\n二行目";
             Body.Select(1, 0);
-            App.Click(frm, "RowCopyInsertToolStripMenuItem_Click");
+            App.Key(frm, Body, Keys.Control | Keys.L);
             Assert.Equal("一行目\n一行目\n二行目", Body.Text);
         }
 
@@ -232,7 +275,7 @@ namespace MyMemo.Tests
         {
             Body.Text = line;
             Body.Select(line.Length, 0);
-            App.Click(frm, "ListMarkerToolStripMenuItem_Click");
+            App.Key(frm, Body, Keys.Control | Keys.M);
             Assert.Equal(expected, Body.Text);
         }
 
@@ -254,6 +297,9 @@ namespace MyMemo.Tests
             App.Call(frm, "btnTextColor_MouseDown", text, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
             Body.Select(2, 2);
             Assert.Equal(Color.Blue.ToArgb(), Body.SelectionColor.ToArgb());
+            App.Answer(App.OK);
+            App.Call(frm, "btnTextColor_MouseDown", text, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+            Assert.Equal(Color.Blue.ToArgb(), ColorTranslator.FromHtml(CommonApp.appConfig.MyData.InputTextColor).ToArgb());
             App.Call(frm, "btnTextColor_Click", text, EventArgs.Empty);
             Assert.Equal(SystemColors.Control, text.BackColor);
         }
