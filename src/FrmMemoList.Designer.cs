@@ -80,6 +80,7 @@ namespace MyMemo
             this.dgvMemoList.TabIndex = 5;
             this.dgvMemoList.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvMemoList_CellDoubleClick);
             this.dgvMemoList.SortCompare += new System.Windows.Forms.DataGridViewSortCompareEventHandler(this.dgvMemoList_SortCompare);
+            this.dgvMemoList.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvMemoList_ColumnHeaderMouseClick);
             // 
             // clmNo
             // 

@@ -124,6 +124,12 @@ namespace MyMemo
             dgvMemoList.Columns["clmContent"].HeaderCell.Style.WrapMode = DataGridViewTriState.False;
 
             dgvMemoList.ContextMenuStrip = contextMenuStripList;
+            // Mono sorts a header click with its own comparison and raises no SortCompare; there the
+            // columns are sorted in dgvMemoList_ColumnHeaderMouseClick.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (DataGridViewColumn column in dgvMemoList.Columns) column.SortMode = DataGridViewColumnSortMode.Programmatic;
+            }
 
             // The content column width always comes from the stored setting, even after the width
             // of column 5 was set just above.
@@ -787,10 +793,32 @@ namespace MyMemo
             e.Handled = true;
         }
 
+        // 列ヘッダのクリック：Mono では SortCompare の規則で昇順、降順に並べ替える
+        private void dgvMemoList_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            DataGridViewColumn column = dgvMemoList.Columns[e.ColumnIndex];
+            if (column.SortMode != DataGridViewColumnSortMode.Programmatic) return;
+            SortOrder order = column.HeaderCell.SortGlyphDirection == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
+            dgvMemoList.Sort(Comparer<DataGridViewRow>.Create((row1, row2) =>
+            {
+                DataGridViewSortCompareEventArgs args = new DataGridViewSortCompareEventArgs(column, row1.Cells[column.Index].Value, row2.Cells[column.Index].Value, row1.Index, row2.Index);
+                dgvMemoList_SortCompare(dgvMemoList, args);
+                return order == SortOrder.Ascending ? args.SortResult : -args.SortResult;
+            }));
+            foreach (DataGridViewColumn other in dgvMemoList.Columns) other.HeaderCell.SortGlyphDirection = SortOrder.None;
+            column.HeaderCell.SortGlyphDirection = order;
+        }
+
         // 画面のサイズが変更された
         private void FrmMemoList_SizeChanged(object sender, EventArgs e)
         {
             Control list = (Control)sender;
+            // Mono raises SizeChanged inside InitializeComponent, before the window exists; the
+            // designer's size is not stored over the saved one.
+            if (!this.IsHandleCreated)
+            {
+                return;
+            }
             // A minimized or maximized size is not stored, so the normal size is what comes back
             // next time.
             if (this.WindowState == FormWindowState.Minimized)
@@ -939,7 +967,7 @@ namespace MyMemo
             }
 
             DataGridView dgv = dgvMemoList;
-            _prevMoveRow = 0;
+            _prevMoveRow = dgv.Rows.Count;
             if (dgv.Rows.Count < 1)
             {
                 MessageBox.Show("切り取りするメモがありません。");
@@ -951,9 +979,9 @@ namespace MyMemo
             // selection is enumerated in.
             foreach (DataGridViewRow dr in dgv.SelectedRows)
             {
-                // _prevMoveRow ends up as the index of the last selected row that is not row 0. A
-                // cancelled move puts the rows back there.
-                if (dr.Index != 0)
+                // _prevMoveRow ends up as the index of the first selected row. A cancelled move puts
+                // the rows back there.
+                if (dr.Index < _prevMoveRow)
                 {
                     _prevMoveRow = dr.Index;
                 }

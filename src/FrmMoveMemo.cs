@@ -64,6 +64,12 @@ namespace MyMemo {
             int wt = appConfig.MyLayout.MoveClmnSize.title;
             int wc = appConfig.MyLayout.MoveClmnSize.content;
 
+            // Mono lays the anchored list out in the scrolled area, so the form scrolls where on .NET
+            // Framework the list shrinks with it; there the form does not scroll.
+            if (System.Type.GetType("Mono.Runtime") != null) {
+                this.AutoScroll = false;
+            }
+
             // 画面サイズイベント
             this.SizeChanged += new System.EventHandler(this.FrmMoveMemo_SizeChanged);
 

@@ -96,23 +96,45 @@ namespace MyMemo.Tests
         }
 
         [Theory]
-        [InlineData("rbtPrvInsert", true, new[] { "一", "二", "五", "三", "四" })]
-        [InlineData("rbtNxtInsert", true, new[] { "一", "二", "三", "五", "四" })]
+        [InlineData("rbtPrvInsert", true, new[] { "三", "一", "二", "四", "五" })]
+        [InlineData("rbtNxtInsert", true, new[] { "三", "四", "一", "二", "五" })]
         [InlineData("rbtPrvInsert", false, new[] { "一", "二", "三", "四", "五" })]
         public void CutMoveAndStoreTheOrder(string position, bool ok, string[] order)
         {
             list.ActiveControl = Grid;
-            Select(4);
+            Select(0);
+            Grid.Rows[1].Selected = true;
             App.Key(list, Grid, Keys.Control | Keys.X);
             var move = App.Get<FrmMoveMemo>(list, "_frmMoveMemo");
-            Select(2);
+            // The dialog at MoveSize shows its buttons with nothing scrolled.
+            var moveList = App.Get<ListView>(move, "lsvMove");
+            Assert.True(moveList.Bottom <= move.ClientSize.Height, moveList.Bottom + " > " + move.ClientSize.Height);
+            Select(1);
             App.Get<RadioButton>(move, position).Checked = true;
             if (ok) App.Click(move, "btnOK_Click"); else move.Close();
             Application.DoEvents();
             Assert.Equal(order, Rows());
-            App.Answer(App.Yes);
+            // A cancelled move leaves no change of order to store.
+            if (ok) App.Answer(App.Yes);
             App.Key(list, Grid, Keys.Control | Keys.U);
             Assert.Equal(order, Titles());
+            Assert.DoesNotContain(App.Seen, s => s.StartsWith("unexpected"));
+        }
+
+        [Fact]
+        public void HeaderClickSortsByTheFirstCharacterAscendingThenDescending()
+        {
+            App.Add(frm, "趣味", "六", "");
+            App.Add(frm, "買い物", "七", "");
+            var click = new DataGridViewCellMouseEventArgs(3, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            App.Call(Grid, "OnColumnHeaderMouseClick", click);
+            string[] groups = Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value.ToString()).ToArray();
+            Assert.Equal(new[] { "仕事", "家", "家", "家", "家", "買い物", "趣味" }, groups);
+            Assert.Equal(SortOrder.Ascending, Grid.Columns[3].HeaderCell.SortGlyphDirection);
+            App.Call(Grid, "OnColumnHeaderMouseClick", click);
+            groups = Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value.ToString()).ToArray();
+            Assert.Equal(new[] { "趣味", "買い物", "家", "家", "家", "家", "仕事" }, groups);
+            Assert.Equal(SortOrder.Descending, Grid.Columns[3].HeaderCell.SortGlyphDirection);
         }
 
         [Fact]
@@ -125,6 +147,8 @@ namespace MyMemo.Tests
             Application.DoEvents();
             var layout = CommonApp.appConfig.MyLayout;
             Assert.Equal(new[] { 70, 80, 850, 420, 120 }, new[] { layout.ListLoc.xPnt, layout.ListLoc.yPnt, layout.ListSize.width, layout.ListSize.height, layout.ListClmnSize.group });
+            App.Click(frm, "TsmMemoList_Click");
+            Assert.Equal(new System.Drawing.Size(850, 420), frm.frmMemoList.Size);
         }
     }
 }
