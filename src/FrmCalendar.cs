@@ -22,6 +22,8 @@ namespace MyMemo
         private int mListPosX1;
         private int mListPosX2;
         private int mListPosX3;
+        // ﾀｲﾄﾙ列を画面幅に合わせている間
+        private bool mFittingTitle;
 
         public FrmCalendar(FrmMyMemo parent)
         {
@@ -334,6 +336,12 @@ namespace MyMemo
             MocCalendar.CalendarDimensions = sz;    // カレンダー列行を設定
             // Mono's MonthCalendar does not resize itself to new dimensions; a new size makes it.
             MocCalendar.Size = Size.Empty;
+            // The list positions suit Windows' month size; Mono's months are narrower, so there the
+            // list sits beside the calendar at the calendar's own margin.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                p.X = MocCalendar.Right + MocCalendar.Left;
+            }
 
             // スケールファクター = DpiX / 96
             float scl = (new Form()).CreateGraphics().DpiX / 96;
@@ -341,12 +349,14 @@ namespace MyMemo
             // カレンダーサイズ設定
             Height = MocCalendar.Height + (int)(100 * scl + 0.5);
             sz2.Height = MocCalendar.Height;
-            // 100 logical pixels for the fixed time and priority columns plus the saved group and
-            // title widths, then scaled. For example, (100 + 200 + 200) × 1.5 gives 750.
-            int x = 100 + appConfig.MyLayout.CalendarClmnSize.Group 
-                + appConfig.MyLayout.CalendarClmnSize.Title;
+            // The time and priority columns as SetMonthTable sets them, the saved group and title
+            // widths and the 3 pixels SetTitleWidth leaves, then scaled.
+            int x = DgvMonth.Columns[0].Width + DgvMonth.Columns[1].Width + appConfig.MyLayout.CalendarClmnSize.Group 
+                + appConfig.MyLayout.CalendarClmnSize.Title + 3;
             sz2.Width = (int)(x * scl + 0.5);
-            Width = MocCalendar.Width + sz2.Width;
+            // The window reaches 30 pixels past the list, as SetTitleWidth measures it, so the list
+            // shows the saved title width.
+            Width = p.X + sz2.Width + 30;
 
             // Scrolling moves by as many months as are shown, so each step shows a fresh page.
             MocCalendar.ScrollChange = sz.Width * sz.Height;
@@ -562,22 +572,28 @@ namespace MyMemo
         private void DgvMonth_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
         {
             DataGridView dgv = (DataGridView)sender;
-            SetTitleWidth(dgv);
+            // The title width that SetTitleWidth fits to the window is not the user's own.
+            if (mFittingTitle)
+            {
+                return;
+            }
 
             if (appConfig != null)
             {
 
-                // The widths of group and title are saved so the next load restores them.
-                if (dgv.Columns[2].Name != "")
+                // The width of group or title that the user dragged is saved so the next load
+                // restores it.
+                if (e.Column.Index == 2)
                 {
                     appConfig.MyLayout.CalendarClmnSize.Group = dgv.Columns[2].Width;
                 }
 
-                if (dgv.Columns[3].Name != "")
+                if (e.Column.Index == 3)
                 {
                     appConfig.MyLayout.CalendarClmnSize.Title = dgv.Columns[3].Width;
                 }
             }
+            SetTitleWidth(dgv);
         }
 
         // フォーム移動
@@ -612,10 +628,12 @@ namespace MyMemo
 
             // 　形式、分類項目の表示幅を差っ引いたサイズ
             // Clamped to the minimum, as .NET Framework does and Mono does not.
+            mFittingTitle = true;
             dgv.Columns[3].Width = Math.Max(dgv.Columns[3].MinimumWidth, dgv.Width
                 - dgv.Columns[0].Width
                 - dgv.Columns[1].Width
                 - dgv.Columns[2].Width-3);
+            mFittingTitle = false;
 
         }
 

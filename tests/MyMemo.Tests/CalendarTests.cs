@@ -73,7 +73,13 @@ namespace MyMemo.Tests
             Application.DoEvents();
             Assert.Equal(months, Month.CalendarDimensions.Width * Month.CalendarDimensions.Height);
             Assert.True(Month.Width >= Month.CalendarDimensions.Width * Month.SingleMonthSize.Width);
-            Assert.True(Days.Left >= Month.Right);
+            // The list sits beside the calendar, inside the window, with its four columns in view,
+            // and the stored column widths stay the user's.
+            Assert.InRange(Days.Left - Month.Right, 0, 30);
+            Assert.True(Days.Right <= cal.ClientSize.Width, Days.Right + " > " + cal.ClientSize.Width);
+            Assert.True(Days.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) <= Days.Width);
+            Assert.Equal(200, Days.Columns[3].Width);
+            Assert.Equal(200, CommonApp.appConfig.MyLayout.CalendarClmnSize.Title);
         }
 
         [Fact]
@@ -125,6 +131,16 @@ namespace MyMemo.Tests
             cal.Location = new System.Drawing.Point(300, 200);
             Assert.Equal(300, CommonApp.appConfig.MyLayout.CalendarLoc.xPnt);
             Assert.Equal(200, CommonApp.appConfig.MyLayout.CalendarLoc.yPnt);
+            // Reopening gives the first width; a title width the user drags is kept and widens the next one.
+            int width = cal.Width;
+            Days.Columns[3].Width = 260;
+            Assert.Equal(260, CommonApp.appConfig.MyLayout.CalendarClmnSize.Title);
+            cal.Close();
+            Application.DoEvents();
+            App.Click(frm, "TsmCalendar_Click");
+            Assert.Equal(width + 60, frm.frmCalendar.Width);
+            Assert.Equal(260, App.Get<DataGridView>(frm.frmCalendar, "DgvMonth").Columns[3].Width);
+            Assert.Equal(260, CommonApp.appConfig.MyLayout.CalendarClmnSize.Title);
         }
     }
 }
