@@ -649,6 +649,7 @@ namespace MyMemo
             {
                 dgv.Rows[i].Cells[0].Value = (i + 1).ToString();
             }
+            SetNoStatusBar(dgv.CurrentRow == null ? imax : dgv.CurrentRow.Index, imax, dgv);
             if (!appConfig.MyData.SaveMode.AutoSave)
             {
                 frmParent.SetFileSaved(false);

@@ -91,6 +91,7 @@ namespace MyMemo.Tests
             Assert.Equal("確認:選択されたメモを削除します。よろしいですか。", App.Seen.Last());
             Assert.Equal(new[] { "一", "三", "五" }, Titles());
             Assert.Equal(new[] { "一", "三", "五" }, Rows());
+            Assert.Equal("番号：2", Status);
             App.Click(frm, "ToolStripMenuItemUndo_Click");
             Assert.Equal(4, App.Table(frm).Rows.Count);
         }
