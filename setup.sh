@@ -10,8 +10,11 @@ if ! dpkg -s $packages >/dev/null 2>&1; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y $packages
 fi
 locale -a | grep -qx 'ja_JP.utf8' || localedef -i ja_JP -f UTF-8 ja_JP.UTF-8
-pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
-for i in $(seq 40); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
+for i in $(seq 40); do
+  lpstat -r 2>/dev/null | grep -qx "scheduler is running" && break
+  pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
+  sleep 0.5
+done
 if ! lpstat -p PDF >/dev/null 2>&1; then
   lpadmin -p PDF -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd -E
   lpadmin -d PDF
