@@ -67,9 +67,10 @@ namespace MyMemo
             XmlSerializer serializer = new XmlSerializer(typeof(AppConfig));
             // Read and written with the system ANSI code page (Encoding.Default), so both sides
             // must keep the same encoding.
-            StreamReader sr = new StreamReader(path, Encoding.Default);
-            appConfig = (AppConfig)serializer.Deserialize(sr);
-            sr.Close();
+            using (StreamReader sr = new StreamReader(path, Encoding.Default))
+            {
+                appConfig = (AppConfig)serializer.Deserialize(sr);
+            }
 
         }
         // アプリケーション設定ファイル書き込み

@@ -383,8 +383,9 @@ namespace MyMemo
             txbFindText.SelectionStart = 0;
 
             int pos = mFindPos;
-            // Once the last match has been reached, the search wraps back to the top of the text.
-            if (pos >= mContent.TextLength)
+            // Once the last match has been reached, the search wraps back to the top of the text; so
+            // does the -1 that an upward search leaves in an empty text.
+            if (pos >= mContent.TextLength || pos < 0)
             {
                 pos = 0;
             }
@@ -412,9 +413,9 @@ namespace MyMemo
             // 検索開始位置を指定
             txbFindText.SelectionStart = 0;
 
-            int pos = mFindPos;
-            // The reverse search looks only at text before mFindPos. After a downward search this
-            // range still includes the match just found.
+            // The reverse search looks only at text before mFindPos and before the match selected,
+            // which a downward search leaves in front of mFindPos.
+            int pos = Math.Min(mFindPos, mContent.SelectionStart);
             pos = mContent.FindSelect(keyWord, 0, pos, mFindOption | RichTextBoxFinds.Reverse);
             if (pos < 0)
             {
@@ -748,7 +749,9 @@ namespace MyMemo
             // 検索開始位置を指定
             txbOldText.SelectionStart = 0;
 
-            int pos = mFindPos;
+            // The range ends before the match selected, which a downward search leaves in front of
+            // mFindPos.
+            int pos = Math.Min(mFindPos, mContent.SelectionStart);
             pos = mContent.FindSelect(keyWord, 0, pos, mFindOption | RichTextBoxFinds.Reverse);
             if (pos < 0)
             {

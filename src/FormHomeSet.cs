@@ -84,8 +84,7 @@ namespace MyMemo
 
       CommonApp.appConfig.MyData.SaveMode.AutoSave = set.自動保存;
       CommonApp.appConfig.MyData.InputTextFont = Util.GetInstance().ConvFontToText(set.フォント);
-      // The grid accepts any int. In the default unchecked context the byte cast keeps only the
-      // low eight bits, e.g. 260 is stored as 4 and -1 as 255.
+      // The grid accepts only 0 to 255, the range of the stored byte.
       CommonApp.appConfig.MyData.InputContentTab.width = (byte)set.本文タブ幅;
       CommonApp.appConfig.MyData.InputContentWrap = set.本文折り返し;
       CommonApp.appConfig.MyData.textBackColor.priority = System.Drawing.ColorTranslator.ToHtml(set.優先順位背景色);
@@ -182,7 +181,7 @@ namespace MyMemo
       /// 本文テキストのタブ幅
       /// </summary>
       [Category("テキスト"), Description("本文テキストのタブ幅(ピクセル単位)を設定します。")]
-      public int 本文タブ幅 { get { return tabWidth; } set { tabWidth = value; } }
+      public byte 本文タブ幅 { get { return tabWidth; } set { tabWidth = value; } }
 
       /// <summary>
       /// 本文テキストに対する折り返し表示
@@ -270,7 +269,7 @@ namespace MyMemo
       /// <summary>
       /// 本文タブ幅
       /// </summary>
-      private int tabWidth = 4;
+      private byte tabWidth = 4;
 
       /// <summary>
       /// 本文折り返し

@@ -32,7 +32,7 @@ namespace MyMemo
 
             // W10かどうかで列位置を変える
             if ((os.Platform == PlatformID.Win32NT) &&
-                (os.Version.Major >= 6) && (os.Version.Minor >= 2))
+                (os.Version >= new Version(6, 2)))
             {
                 mListPosX1 = W10_LIST_POS_X1;
                 mListPosX2 = W10_LIST_POS_X2;
@@ -46,7 +46,8 @@ namespace MyMemo
             }
             
             // スケールファクター = DpiX / 96
-            float scl = (new Form()).CreateGraphics().DpiX / 96;
+            float scl;
+            using (Form form = new Form()) using (Graphics g = form.CreateGraphics()) scl = g.DpiX / 96;
             mListPosX1 = (int)(mListPosX1 * scl + 0.5);
             mListPosX2 = (int)(mListPosX2 * scl + 0.5);
             mListPosX3 = (int)(mListPosX3 * scl + 0.5);
@@ -344,7 +345,8 @@ namespace MyMemo
             }
 
             // スケールファクター = DpiX / 96
-            float scl = (new Form()).CreateGraphics().DpiX / 96;
+            float scl;
+            using (Form form = new Form()) using (Graphics g = form.CreateGraphics()) scl = g.DpiX / 96;
 
             // カレンダーサイズ設定
             Height = MocCalendar.Height + (int)(100 * scl + 0.5);

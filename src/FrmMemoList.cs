@@ -779,17 +779,8 @@ namespace MyMemo
             }
             else
             {
-                // 残りは頭文字の順序で比較する
-                int i1 = 0, i2 = 0;
-                if (s1.Length > 0)
-                {
-                    i1 = Convert.ToChar(s1.Substring(0, 1));
-                }
-                if (s2.Length > 0)
-                {
-                    i2 = Convert.ToChar(s2.Substring(0, 1));
-                }
-                e.SortResult = i1 - i2;
+                // 更新日時は日時で、残りは文字の順序で比較する
+                e.SortResult = (e.CellValue1 is DateTime d1 && e.CellValue2 is DateTime d2) ? d1.CompareTo(d2) : string.CompareOrdinal(s1, s2);
             }
             e.Handled = true;
         }

@@ -101,7 +101,7 @@ namespace MyMemo {
 
                 ListViewItem li = new ListViewItem();
                 li.Text = m.No;
-                li.SubItems.Add(m.Time.ToString());
+                li.SubItems.Add(m.Time.ToString("o"));
                 li.SubItems.Add(m.Priority);
                 li.SubItems.Add(m.Group);
                 li.SubItems.Add(m.Title);
@@ -196,7 +196,11 @@ namespace MyMemo {
                 lv.Sorting = System.Windows.Forms.SortOrder.Ascending;
             }
 
-            // Sorting reorders the rows, and the OK button copies whatever order is shown.
+            // Sorting reorders the rows by the clicked column, and the OK button copies whatever order
+            // is shown.
+            int col = e.Column;
+            lv.ListViewItemSorter = Comparer<ListViewItem>.Create((a, b) =>
+                (lv.Sorting == SortOrder.Descending ? -1 : 1) * string.CompareOrdinal(a.SubItems[col].Text, b.SubItems[col].Text));
             lv.Sort();
         }
 
@@ -226,6 +230,8 @@ namespace MyMemo {
             int maxNo = lv.Items.Count;
 
             int newloc = oldloc - 1;
+            // A moved row keeps its new place, so a header sort ends here.
+            lv.Sorting = SortOrder.None;
             // Already at the top, so nothing moves and row 0 is only selected again.
             if (newloc < 0) {
                 newloc = 0;
@@ -255,6 +261,7 @@ namespace MyMemo {
             int maxNo = lv.Items.Count;
 
             int newloc = oldloc + 1;
+            lv.Sorting = SortOrder.None;
 
             // Already at the bottom, so the last row stays where it is.
             if (newloc >= maxNo) {
@@ -285,9 +292,9 @@ namespace MyMemo {
             foreach (ListViewItem li in this.lsvMove.Items) {
                 MoveData m = new MoveData();
                 m.No = li.Text;
-                // Reads back the text written by m.Time.ToString() in Load under the same culture,
-                // so column 1 must keep that text unchanged.
-                m.Time = System.DateTime.Parse(li.SubItems[1].Text.ToString());
+                // Reads back the round-trip text written in Load, so column 1 must keep that text
+                // unchanged.
+                m.Time = System.DateTime.Parse(li.SubItems[1].Text.ToString(), null, System.Globalization.DateTimeStyles.RoundtripKind);
                 m.Priority = li.SubItems[2].Text;
                 m.Group = li.SubItems[3].Text;
                 m.Title = li.SubItems[4].Text;

@@ -9,6 +9,8 @@ namespace MyMemo
     /// Holds the date string passed in by the caller; it is parsed only to show the weekday.
     /// </summary>
     private string mDay = String.Empty;
+    // The chosen time format, stored in the settings on OK
+    private byte mTimeFormat;
     static private AppConfig appConfig;
 
     public FrmTimeSet(string day)
@@ -62,6 +64,7 @@ namespace MyMemo
 
     private void BtnOK_Click(object sender, EventArgs e)
     {
+      appConfig.MyData.CalendarTimeFormat = mTimeFormat;
       DialogResult = DialogResult.OK;
       Close();
     }
@@ -164,7 +167,7 @@ namespace MyMemo
           break;
       }
 
-      appConfig.MyData.CalendarTimeFormat = val;
+      mTimeFormat = val;
     }
   }
 }

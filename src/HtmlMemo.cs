@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Web;
 
 namespace MyMemo
 {
@@ -94,12 +95,11 @@ namespace MyMemo
         }
 
         data_tmp += "<h3>更新日時</h3>\r\n<p>" + dtm.ToString() + "</p>\r\n";
-        // Columns 1 to 4 are written into the markup without any escaping, so a column's text can
-        // add tags of its own.
-        data_tmp += "<h3>★</h3>\r\n<p>" + dt.Rows[i].ItemArray[1] + "</p>\r\n";
-        data_tmp += "<h3>分類</h3>\r\n<p>" + dt.Rows[i].ItemArray[2] + "</p>\r\n";
-        data_tmp += "<h3>ﾀｲﾄﾙ</h3>\r\n<p>" + dt.Rows[i].ItemArray[3] + "</p>\r\n";
-        data_tmp += "<h3>本文</h3>\r\n<p>" + dt.Rows[i].ItemArray[4] + "</p>\r\n";
+        // Columns 1 to 4 are HTML-encoded, so a column's text shows as written and adds no tags.
+        data_tmp += "<h3>★</h3>\r\n<p>" + HttpUtility.HtmlEncode(dt.Rows[i].ItemArray[1].ToString()) + "</p>\r\n";
+        data_tmp += "<h3>分類</h3>\r\n<p>" + HttpUtility.HtmlEncode(dt.Rows[i].ItemArray[2].ToString()) + "</p>\r\n";
+        data_tmp += "<h3>ﾀｲﾄﾙ</h3>\r\n<p>" + HttpUtility.HtmlEncode(dt.Rows[i].ItemArray[3].ToString()) + "</p>\r\n";
+        data_tmp += "<h3>本文</h3>\r\n<p>" + HttpUtility.HtmlEncode(dt.Rows[i].ItemArray[4].ToString()) + "</p>\r\n";
 
         data += data_tmp + "\r\n";
       }
@@ -163,10 +163,10 @@ namespace MyMemo
         }
 
         data_tmp += "<td class=\"tm\">" + dtm.ToString() + "</td>\r\n";
-        data_tmp += "<td class=\"pr\">" + dt.Rows[i].ItemArray[1] + "</td>\r\n";
-        data_tmp += "<td class=\"gp\">" + dt.Rows[i].ItemArray[2] + "</td>\r\n";
-        data_tmp += "<td class=\"tl\">" + dt.Rows[i].ItemArray[3] + "</td>\r\n";
-        data_tmp += "<td class=\"ct\">" + dt.Rows[i].ItemArray[4] + "</td>\r\n";
+        data_tmp += "<td class=\"pr\">" + HttpUtility.HtmlEncode(dt.Rows[i].ItemArray[1].ToString()) + "</td>\r\n";
+        data_tmp += "<td class=\"gp\">" + HttpUtility.HtmlEncode(dt.Rows[i].ItemArray[2].ToString()) + "</td>\r\n";
+        data_tmp += "<td class=\"tl\">" + HttpUtility.HtmlEncode(dt.Rows[i].ItemArray[3].ToString()) + "</td>\r\n";
+        data_tmp += "<td class=\"ct\">" + HttpUtility.HtmlEncode(dt.Rows[i].ItemArray[4].ToString()) + "</td>\r\n";
 
         data += data_tmp + "\r\n";
 

@@ -77,6 +77,8 @@ namespace MyMemo
 
       //印刷ダイアログ作成
       PrintDialog pdlg = new PrintDialog();
+      // The printer, copies and pages chosen in the dialog go to the document.
+      pdlg.Document = pd;
 
       //ダイアログを表示する
       if (pdlg.ShowDialog() == DialogResult.OK)
@@ -84,6 +86,7 @@ namespace MyMemo
         //印刷実行
         pd.Print();
       }
+      pdlg.Dispose();
     }
 
     //印刷プレビューの実行
@@ -108,6 +111,7 @@ namespace MyMemo
 
       //ダイアログを表示する
       ppvd.ShowDialog();
+      ppvd.Dispose();
     }
 
     //表示ページのレンダリング

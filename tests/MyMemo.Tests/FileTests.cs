@@ -153,11 +153,15 @@ namespace MyMemo.Tests
         public void HtmlExportHoldsEveryMemo(string menu)
         {
             FrmMyMemo frm = StartWithMemos();
+            App.Add(frm, "<家>", "a & b", "<script>x</script>");
             string path = Path.Combine(App.Dir, "memo.html");
             App.Answer(App.FileName(path));
             App.Click(frm, menu);
             string html = File.ReadAllText(path, Sjis);
             foreach (string text in new[] { "仕事", "会議", "カンマ", "買い物", "牛乳", "掃除" }) Assert.Contains(text, html);
+            // Markup in a memo shows as its text.
+            foreach (string text in new[] { "&lt;家&gt;", "a &amp; b", "&lt;script&gt;x&lt;/script&gt;" }) Assert.Contains(text, html);
+            Assert.DoesNotContain("<script>", html);
             App.Close(frm);
         }
     }

@@ -123,7 +123,7 @@ namespace MyMemo.Tests
         }
 
         [Fact]
-        public void HeaderClickSortsByTheFirstCharacterAscendingThenDescending()
+        public void HeaderClickSortsByTheColumnAscendingThenDescending()
         {
             App.Add(frm, "趣味", "六", "");
             App.Add(frm, "買い物", "七", "");
@@ -136,6 +136,28 @@ namespace MyMemo.Tests
             groups = Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value.ToString()).ToArray();
             Assert.Equal(new[] { "趣味", "買い物", "家", "家", "家", "家", "仕事" }, groups);
             Assert.Equal(SortOrder.Descending, Grid.Columns[3].HeaderCell.SortGlyphDirection);
+            // 更新日時 sorts by date and time.
+            int[] hours = { 10, 9, 23, 8, 12, 1, 20 };
+            for (int i = 0; i < hours.Length; i++) Grid.Rows[i].Cells[1].Value = new DateTime(2026, 12, 1, hours[i], 0, 0);
+            App.Call(Grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(1, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            Assert.Equal(hours.OrderBy(h => h), Grid.Rows.Cast<DataGridViewRow>().Select(r => ((DateTime)r.Cells[1].Value).Hour));
+        }
+
+        [Fact]
+        public void MoveDialogSortsByTheClickedColumnAndThenMovesRows()
+        {
+            list.ActiveControl = Grid;
+            Select(0);
+            Grid.Rows[1].Selected = true;
+            Grid.Rows[2].Selected = true;
+            App.Key(list, Grid, Keys.Control | Keys.X);
+            var moveList = App.Get<ListView>(App.Get<FrmMoveMemo>(list, "_frmMoveMemo"), "lsvMove");
+            string[] Moved() => moveList.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text).ToArray();
+            App.Call(moveList, "OnColumnClick", new ColumnClickEventArgs(4));
+            Assert.Equal(new[] { "二", "三", "一" }, Moved());
+            moveList.Items[0].Selected = true;
+            App.Click(App.Get<FrmMoveMemo>(list, "_frmMoveMemo"), "btnDown_Click");
+            Assert.Equal(new[] { "三", "二", "一" }, Moved());
         }
 
         [Fact]

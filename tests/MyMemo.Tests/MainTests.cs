@@ -207,7 +207,7 @@ namespace MyMemo.Tests
             App.Click(find, "btnDown_Click");
             App.Click(find, "btnDown_Click");
             Assert.Equal(4, Body.SelectionStart);
-            App.Click(find, "btnUp_Click");
+            // Up from the match found going down gives the one before it.
             App.Click(find, "btnUp_Click");
             Assert.Equal(0, Body.SelectionStart);
             App.Click(find, "btnAllFind_Click");

@@ -59,6 +59,24 @@ namespace MyMemo.Tests
         }
 
         [Fact]
+        public void PrintDialogChoiceReachesTheDocument()
+        {
+            FrmMyMemo frm = App.Start();
+            App.Add(frm, "家", "買い物", "牛乳");
+            string file = Path.Combine(App.Dir, "print.ps");
+            App.Answer(f =>
+            {
+                var settings = ((PrintDialog)App.Get<object>(f, "owner")).PrinterSettings;
+                settings.PrintToFile = true;
+                settings.PrintFileName = file;
+                f.DialogResult = DialogResult.OK;
+            });
+            App.Click(frm, "ToolStripMenuItemPrint_Click");
+            App.Close(frm);
+            Assert.True(File.Exists(file));
+        }
+
+        [Fact]
         public void PreviewOpensWithoutAnErrorBox()
         {
             FrmMyMemo frm = App.Start();
