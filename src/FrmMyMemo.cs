@@ -416,7 +416,8 @@ namespace MyMemo
         frmCalendar.SetFont(Util.GetInstance().ConvTextToFont(CommonApp.appConfig.MyData.CalendarTextFont));
       }
 
-      // Re-applying the content redraws the body with the new font settings.
+      // The body takes the font, and re-applying the content redraws it with the new font settings.
+      txbContent.Font = font;
       SetContent(txbContent.Text, txbContent.Rtf);
     }
 
@@ -783,7 +784,8 @@ namespace MyMemo
           bFormat = false;
         }
         bool bFirstRecode = true;
-        if (bOldFormat)
+        // Only a header that is right once corrected is written back.
+        if (bOldFormat && bFormat)
         {
           string TmpFilePath = filepath + ".tmp";
           if (!File.Exists(TmpFilePath))
@@ -867,7 +869,7 @@ namespace MyMemo
         }
       }
       // 一覧画面でのデータファイルの未保存状態チェック
-      else if (!CommonApp.fileSaved)
+      if (!CommonApp.fileSaved)
       {
         if (MessageBox.Show("メモの登録またはメモリストの編集がファイルに保存されていません。\nファイルに保存せずに終了してもよろしいですか。\n(保存する場合は「上書き保存」を実行)", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.No)
         {
@@ -966,7 +968,7 @@ namespace MyMemo
     {
       // オープンするファイル
       string filepath = ((ToolStripDropDownItem)sender).Text;
-      UpdateAllData(filepath);
+      UpdateDataInFile(filepath);
     }
 
     /// <summary>
@@ -2044,7 +2046,7 @@ namespace MyMemo
       {
         rtb.Cut();
       }
-      else if (cmb != null)
+      else if ((cmb != null) && (cmb.SelectedText != ""))
       {
         Clipboard.SetText(cmb.SelectedText);
         cmb.Text = cmb.Text.Remove(cmb.SelectionStart, cmb.SelectionLength);
@@ -2065,7 +2067,7 @@ namespace MyMemo
       {
         rtb.Copy();
       }
-      else if (cmb != null)
+      else if ((cmb != null) && (cmb.SelectedText != ""))
       {
         Clipboard.SetText(cmb.SelectedText);
       }
@@ -2108,8 +2110,8 @@ namespace MyMemo
       }
       else if ((rtb != null) && (rtb.SelectedText != ""))
       {
-        rtb.Cut();
-        Clipboard.Clear();
+        // An undoable edit that leaves the clipboard as it is
+        rtb.SelectedText = "";
       }
       else if ((cmb != null) && (cmb.SelectedText != ""))
       {
@@ -2117,7 +2119,6 @@ namespace MyMemo
         string text = cmb.Text;
         cmb.Text = text.Remove(index, cmb.SelectionLength);
         cmb.SelectionStart = index;
-        Clipboard.Clear();
       }
     }
 
@@ -3171,6 +3172,7 @@ namespace MyMemo
         if (nRet != 0)
           throw Marshal.GetExceptionForHR(nRet);
         mToolTipRuby.SetToolTip(BtnRuby, strRet);
+        pIFE.Close();
       }
       catch (COMException)
       {
@@ -3342,7 +3344,8 @@ namespace MyMemo
         posCnt = posSearch = ++posCnt;
       }
       // OS依存問題：6pt→6.25pt
-      float dpi = (new Form()).CreateGraphics().DpiX / 96f;
+      float dpi;
+      using (Form form = new Form()) using (Graphics g = form.CreateGraphics()) dpi = g.DpiX / 96f;
       int wid = (int)(((50f * dpi)) + 0.5);
       int strpos = (int)(((195f * dpi)) + 0.5);
       int pos = (int)(((130f * dpi)) + 0.5);

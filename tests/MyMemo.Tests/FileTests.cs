@@ -66,7 +66,11 @@ namespace MyMemo.Tests
             Assert.Single(history.DropDownItems);
             App.Answer(App.Yes);
             App.Click(frm, "ToolStripMenuItemNewFile_Click");
+            App.Add(frm, "家", "買い物", "卵");
             App.Call(frm, "OpenHistoryFile_Click", history.DropDownItems[0], System.EventArgs.Empty);
+            Assert.Equal(new[] { "会議", "買い物", "掃除" }, Titles(frm));
+            // The undo of the last list's add does not reach the file opened.
+            App.Click(frm, "ToolStripMenuItemUndo_Click");
             Assert.Equal(new[] { "会議", "買い物", "掃除" }, Titles(frm));
             App.Answer(App.Yes);
             App.Click(frm, "ToolStripMenuItemClearOpenFiles_Click");

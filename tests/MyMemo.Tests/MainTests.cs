@@ -172,6 +172,12 @@ namespace MyMemo.Tests
             Assert.Equal("", Title.Text);
 
             frm.ActiveControl = Group;
+            // Cut and copy with nothing selected change nothing.
+            Group.Text = "仕事";
+            Group.Select(2, 0);
+            App.Call(frm, "CopyToolStripMenuItem_Click", App.Get<ToolStripMenuItem>(frm, "CopyToolStripMenuItemGroup"), EventArgs.Empty);
+            App.Key(frm, Group, Keys.Control | Keys.X);
+            Assert.Equal("仕事", Group.Text);
             Group.Text = "仕事AB-AB";
             Group.Select(5, 2);
             App.Key(frm, Group, Keys.Control | Keys.X);
@@ -341,6 +347,20 @@ namespace MyMemo.Tests
             string now = property == "本文背景色" ? data.textBackColor.content
                 : property == "リスト色" ? data.CalendarBackColor.List : CommonApp.appConfig.MyLayout.ListClmnSize.content.ToString();
             Assert.Equal(stored, now);
+        }
+
+        [Fact]
+        public void StartSettingsFontReachesTheBody()
+        {
+            App.Answer(f =>
+            {
+                object set = App.Get<object>(f, "objSet");
+                set.GetType().GetProperty("フォント").SetValue(set, new Font("IPAGothic", 20F));
+                App.Click(f, "BtnOK_Click");
+            });
+            App.Click(frm, "ToolStripMenuItemHomeSet_Click");
+            Assert.Equal(20F, Body.Font.Size);
+            Assert.Equal(14F, Title.Font.Size);
         }
 
         [Fact]
