@@ -77,7 +77,7 @@ namespace MyMemo
 
       //印刷ダイアログ作成
       PrintDialog pdlg = new PrintDialog();
-      // The printer, copies and pages chosen in the dialog go to the document.
+      // The printer and copies chosen in the dialog go to the document.
       pdlg.Document = pd;
 
       //ダイアログを表示する
