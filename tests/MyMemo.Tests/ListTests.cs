@@ -151,12 +151,13 @@ namespace MyMemo.Tests
             Grid.Rows[1].Selected = true;
             Grid.Rows[2].Selected = true;
             App.Key(list, Grid, Keys.Control | Keys.X);
-            var moveList = App.Get<ListView>(App.Get<FrmMoveMemo>(list, "_frmMoveMemo"), "lsvMove");
+            var move = App.Get<FrmMoveMemo>(list, "_frmMoveMemo");
+            var moveList = App.Get<ListView>(move, "lsvMove");
             string[] Moved() => moveList.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text).ToArray();
             App.Call(moveList, "OnColumnClick", new ColumnClickEventArgs(4));
             Assert.Equal(new[] { "二", "三", "一" }, Moved());
             moveList.Items[0].Selected = true;
-            App.Click(App.Get<FrmMoveMemo>(list, "_frmMoveMemo"), "btnDown_Click");
+            App.Click(move, "btnDown_Click");
             Assert.Equal(new[] { "三", "二", "一" }, Moved());
         }
 
