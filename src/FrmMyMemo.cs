@@ -1674,7 +1674,7 @@ namespace MyMemo
       if (CheckInputData()) return;
 
       // 追加時の登録方法選択
-      byte bMode = 0;
+      byte bMode = COMMIT_CANCEL;
       if (CheckSameGroupTitle())
       {
         string msg = "分類とﾀｲﾄﾙが共に同じメモがあります。\nメモを上書きしますか。";
@@ -1713,7 +1713,7 @@ namespace MyMemo
       if (CheckInputData()) return;
 
       // 上書き時の登録方法選択
-      byte bMode = 0;
+      byte bMode = COMMIT_CANCEL;
       if (CheckSameGroupTitle())
       {
         bMode = COMMIT_WRSAME;
@@ -1782,7 +1782,7 @@ namespace MyMemo
       if (bMode == COMMIT_ADD)
       {
         // Undo用退避
-        AddUndoData(null, 0, cmbGroup.Text, txbTitle.Text, 2);
+        AddUndoData(null, 0, cmbGroup.Text, txbTitle.Text, CommonApp.HIST_ADD);
 
         DataRow newMemoRow = myDatatable.NewRow();
         // 編集日時（現在日時）
@@ -1835,7 +1835,7 @@ namespace MyMemo
         {
           // The undo entry stores the old row and is keyed by the new category and title, because
           // that is how the row will be found again after the write.
-          AddUndoData(myDatatable, dataItemIndex, cmbGroup.Text, txbTitle.Text, 1);
+          AddUndoData(myDatatable, dataItemIndex, cmbGroup.Text, txbTitle.Text, CommonApp.HIST_OWR);
         }
 
         DateTime dtm;
@@ -1870,7 +1870,7 @@ namespace MyMemo
     // 行削除
     private void RemoveDataTable(int index)
     {
-      AddUndoData(myDatatable, index, 3);  // Undo用退避
+      AddUndoData(myDatatable, index, CommonApp.HIST_RMV);  // Undo用退避
       myDatatable.Rows.RemoveAt(index);
       EnableMoveButton();
     }
@@ -2750,7 +2750,7 @@ namespace MyMemo
       DataRow[] dtrows;
       switch (histData.mode)
       {
-        case 1:
+        case CommonApp.HIST_OWR:
           // 変更前の値に戻し、現在の値をUndo・Redo用に保管
 
           dtrows = dataTable.Select("分類 = '" + EscapeFilter(histData.findgroup) + "' and ﾀｲﾄﾙ = '" + EscapeFilter(histData.findtitle) + "'");
@@ -2772,7 +2772,7 @@ namespace MyMemo
             dataTable.Rows[row]["修飾"] = histData.attribute;
 
             HistData undoData = new HistData();
-            undoData.mode = 1;                  // 変更
+            undoData.mode = CommonApp.HIST_OWR;                 // 変更
             undoData.findgroup = histData.group;
             undoData.findtitle = histData.title;
             undoData.priority = priority;       // 変更前の値
@@ -2814,7 +2814,7 @@ namespace MyMemo
           break;
         // Mode 2 reverses an add: the row is removed and a mode 3 entry carrying its values lets
         // the other stack add it again.
-        case 2:
+        case CommonApp.HIST_ADD:
           dtrows = dataTable.Select("分類 = '" + EscapeFilter(histData.findgroup) + "' and ﾀｲﾄﾙ = '" + EscapeFilter(histData.findtitle) + "'");
           if (dtrows.Count() > 0)
           {
@@ -2827,7 +2827,7 @@ namespace MyMemo
 
             dataTable.Rows.RemoveAt(row);
             HistData undoData = new HistData();
-            undoData.mode = 3;
+            undoData.mode = CommonApp.HIST_RMV;
             undoData.priority = priority;
             undoData.group = group;
             undoData.title = title;
@@ -2881,7 +2881,7 @@ namespace MyMemo
           break;
         // Mode 3 reverses a delete: the row is appended at the end, not at its former position,
         // and a mode 2 entry keyed by its category and title lets it be removed again.
-        case 3:
+        case CommonApp.HIST_RMV:
           DataRow row1 = dataTable.NewRow();
           row1["更新日時"] = DateTime.Now;
           row1["★"] = histData.priority;
@@ -2891,7 +2891,7 @@ namespace MyMemo
           row1["修飾"] = histData.attribute;
           dataTable.Rows.Add(row1);
           HistData undoData1 = new HistData();
-          undoData1.mode = 2;
+          undoData1.mode = CommonApp.HIST_ADD;
           undoData1.content = null;
           undoData1.group = null;
           undoData1.title = null;

@@ -33,11 +33,11 @@ namespace MyMemo
             // InputAddPos is 0 for top, 1 for bottom and any other value for before the current
             // note. Setting a button here raises its CheckedChanged, which writes the same value
             // back.
-            if (appConfig.MyData.InputAddPos == 0)
+            if (appConfig.MyData.InputAddPos == FrmMyMemo.POS_TOP_INSERT)
             {
                 rbtTopInsert.Checked = true;
             }
-            else if (appConfig.MyData.InputAddPos == 1)
+            else if (appConfig.MyData.InputAddPos == FrmMyMemo.POS_BOTTOM_ADD)
             {
                 rbtBottomAdd.Checked = true;
             }
@@ -63,17 +63,17 @@ namespace MyMemo
         {
             // The choice is saved to the settings as soon as the button is clicked, so it is kept
             // even if the dialog is cancelled.
-            appConfig.MyData.InputAddPos = 0;
+            appConfig.MyData.InputAddPos = FrmMyMemo.POS_TOP_INSERT;
         }
 
         private void rbtBottomAdd_CheckedChanged(object sender, EventArgs e)
         {
-            appConfig.MyData.InputAddPos = 1;
+            appConfig.MyData.InputAddPos = FrmMyMemo.POS_BOTTOM_ADD;
         }
 
         private void rbtPreInsert_CheckedChanged(object sender, EventArgs e)
         {
-            appConfig.MyData.InputAddPos = 2;
+            appConfig.MyData.InputAddPos = FrmMyMemo.POS_PRE_INSERT;
         }
 
         protected override void Dispose(bool disposing)
