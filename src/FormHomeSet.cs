@@ -85,7 +85,7 @@ namespace MyMemo
       CommonApp.appConfig.MyData.SaveMode.AutoSave = set.自動保存;
       CommonApp.appConfig.MyData.InputTextFont = Util.GetInstance().ConvFontToText(set.フォント);
       // The grid accepts only 0 to 255, the range of the stored byte.
-      CommonApp.appConfig.MyData.InputContentTab.width = (byte)set.本文タブ幅;
+      CommonApp.appConfig.MyData.InputContentTab.width = set.本文タブ幅;
       CommonApp.appConfig.MyData.InputContentWrap = set.本文折り返し;
       CommonApp.appConfig.MyData.textBackColor.priority = System.Drawing.ColorTranslator.ToHtml(set.優先順位背景色);
       CommonApp.appConfig.MyData.textBackColor.group = System.Drawing.ColorTranslator.ToHtml(set.分類背景色);

@@ -142,16 +142,12 @@ namespace MyMemo
         //
         public void SetMonthTable()
         {
-            DataTable dt = mParent.myDatatable;
-
             DgvMonth.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             DgvMonth.AllowUserToAddRows = false;
             DgvMonth.RowHeadersVisible = false;
             
             string startDate = appConfig.MyData.CalendarDsgntDate;
             ShowDayList(startDate);
-
-            Screen currentScreen = Screen.FromControl(this);   // 実行中の画面取得
 
             DgvMonth.AutoResizeColumnHeadersHeight();
 
@@ -466,9 +462,6 @@ namespace MyMemo
         //
         private void AddNewMemo()
         {
-            DataTable dt;
-            dt = mParent.myDatatable;
-
             string startDate = appConfig.MyData.CalendarDsgntDate;
 
             FrmTimeSet FormTimeSet = new FrmTimeSet(startDate);

@@ -102,8 +102,6 @@ namespace MyMemo
             }
             cmbKeyword.SelectedIndex = keyIdx;
 
-            Screen scrn = Screen.FromControl(this);
-
             dgvMemoList.Columns[0].Width = w0;          // 番号（No）
             dgvMemoList.Columns[1].Width = w1;          // 更新日時
             dgvMemoList.Columns[2].Width = w2;          // ★
@@ -202,29 +200,24 @@ namespace MyMemo
             ToolStripControlHost toolStripNmrContentWidth = new ToolStripControlHost(nmrContentWidth);
             toolStripNmrContentWidth.Font = new Font("Arial", 11);
 
-            Screen scrn = Screen.FromControl(this);
-
-            // 本文列幅の最小、最大
-            int width_min = MIN_CONTENT_WIDTH;
-            int width_max = MAX_CONTENT_WIDTH;
-            //此増分
-            nmrContentWidth.Minimum = width_min;
-            nmrContentWidth.Maximum = width_max;
+            // 本文列幅の最小、最大、増分
+            nmrContentWidth.Minimum = MIN_CONTENT_WIDTH;
+            nmrContentWidth.Maximum = MAX_CONTENT_WIDTH;
             nmrContentWidth.Increment = INC_CONTENT_WIDTH;
 
             // データの変更値を反映
             nmrContentWidth.ValueChanged += new System.EventHandler(TSContentWidth_ValueChanged);
 
             int width = appConfig.MyLayout.ListClmnSize.content;
-            if (width < width_min)
+            if (width < MIN_CONTENT_WIDTH)
             {
-                width = width_min;
+                width = MIN_CONTENT_WIDTH;
             }
 
             // The value is moved one step away from the target first so that the final assignment
             // is always a change and ValueChanged fires. For a stored width of 200 it goes 201
             // then 200. At or above the maximum it goes width - 1 then width instead.
-            if (width < width_max)
+            if (width < MAX_CONTENT_WIDTH)
             {
                 //プログラムから+1する
                 nmrContentWidth.Value = width + 1;

@@ -96,7 +96,6 @@ namespace MyMemo {
             this.lsvMove.Width = w - 16;
 
             // 移動バッファを表示
-            int rno = 1;
             foreach (MoveData m in this.mMoveBuffer){
 
                 ListViewItem li = new ListViewItem();
@@ -109,7 +108,6 @@ namespace MyMemo {
                 li.SubItems.Add(m.Attribute);
 
                 this.lsvMove.Items.Add(li);
-                rno++;
             }
 
             // 挿入位置
@@ -127,8 +125,6 @@ namespace MyMemo {
         /// ☆　lsvMoveクリックイベント
         /// </summary>
         private void lsvMove_Click(object sender, System.EventArgs e) {
-            ListView lv = (ListView)sender;
-            int selNo = lv.SelectedItems.Count;
         }
 
 
@@ -227,7 +223,6 @@ namespace MyMemo {
             }
 
             int oldloc = lv.SelectedItems[0].Index;
-            int maxNo = lv.Items.Count;
 
             int newloc = oldloc - 1;
             // A moved row keeps its new place, so a header sort ends here.
@@ -294,7 +289,7 @@ namespace MyMemo {
                 m.No = li.Text;
                 // Reads back the round-trip text written in Load, so column 1 must keep that text
                 // unchanged.
-                m.Time = System.DateTime.Parse(li.SubItems[1].Text.ToString(), null, System.Globalization.DateTimeStyles.RoundtripKind);
+                m.Time = System.DateTime.Parse(li.SubItems[1].Text, null, System.Globalization.DateTimeStyles.RoundtripKind);
                 m.Priority = li.SubItems[2].Text;
                 m.Group = li.SubItems[3].Text;
                 m.Title = li.SubItems[4].Text;

@@ -394,9 +394,8 @@ namespace MyMemo
     /// </summary>
     private void SetFont(Font font)
     {
-      byte byG1Width = (byte)font.Size;
       // コンボボックス・テキストボックスの文字サイズを制限する
-      byG1Width = (byte)font.Size;
+      byte byG1Width = (byte)font.Size;
       if (byG1Width > MAX_GT_FONT_SIZE) byG1Width = MAX_GT_FONT_SIZE;
       Font fontG1 = new Font(font.Name, byG1Width, font.Style);
 
@@ -740,7 +739,6 @@ namespace MyMemo
         // A saved index outside the loaded rows falls back to the first row.
         if ((item <= -1) || (item >= rows))
         {
-          item = 0;
           this.dataItemIndex = 0;
         }
       }
@@ -1760,7 +1758,6 @@ namespace MyMemo
       // Single quotes are doubled so a title like "O'Neil" forms a valid DataTable.Select filter.
       string condition = "ﾀｲﾄﾙ = '" + EscapeFilter(title) + "'";
       dtrows = dataTable.Select(condition);
-      int rows = dataTable.Rows.Count;
       int length = dtrows.Length;
       for (int i = 0; i < length; i++)
       {
@@ -1900,7 +1897,7 @@ namespace MyMemo
     private void EnableMoveButton()
     {
       // Navigation needs at least two rows; with one row there is nowhere to move.
-      bool bEnable = (myDatatable.Rows.Count > 1) ? true : false;
+      bool bEnable = myDatatable.Rows.Count > 1;
       TsBtnPrev.Enabled = bEnable;
       TsBtnNext.Enabled = bEnable;
     }
@@ -2518,10 +2515,8 @@ namespace MyMemo
     // リストマーカーを押した時の挿入文字列取得
     private string GetItemNo(string line)
     {
-      string strItemNo = "";
       string strMarkOff = "";
       string strItem = "";
-      string strMarkOn = "";
       int lenItem = line.Length;
       int indItem = 0;
       int ind = 0;
@@ -2944,10 +2939,10 @@ namespace MyMemo
 
     private void EnableHistControl()
     {
-      bool bEnable = (mMemento.getUndoCount() > 0) ? true : false;
+      bool bEnable = mMemento.getUndoCount() > 0;
       ToolStripMenuItemUndo.Enabled = bEnable;
       TsBtnUndo.Enabled = bEnable;
-      bEnable = (mMemento.getRedoCount() > 0) ? true : false;
+      bEnable = mMemento.getRedoCount() > 0;
       ToolStripMenuItemRedo.Enabled = bEnable;
       TsBtnRedo.Enabled = bEnable;
     }

@@ -48,8 +48,7 @@ namespace MyMemo
     {
       int hour = (int)NudHour.Value;
       int min = (int)NudMinute.Value;
-      string st = hour.ToString("00") + ":" + min.ToString("00");
-      return st;
+      return hour.ToString("00") + ":" + min.ToString("00");
     }
 
     public byte GetTimeFormat()

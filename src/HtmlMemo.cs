@@ -120,8 +120,7 @@ namespace MyMemo
       byte fsize = (byte)(appConfig.MyData.InputTextFont.size + 4);
       // The row and header text uses font size + 4, and the heading uses font size + 14. For size
       // 12 that gives 16 and 26.
-      byte h1 = (byte)(appConfig.MyData.InputTextFont.size + 4);
-      byte h2 = (byte)(fsize + 10);
+      byte h1 = (byte)(fsize + 10);
 
       string data = string.Empty;
       data += "<!DOCTYPE html>\r\n";
@@ -131,9 +130,9 @@ namespace MyMemo
       data += "<style type=\"text/css\">";
       data += "<!--";
       data += "body {font-family: '" + appConfig.MyData.InputTextFont.name + "';" + "font-size:" + appConfig.MyData.InputTextFont.size.ToString() + "px;}";
-      data += "h1 {font-size:" + h2.ToString() + "px;margin-top:10px;margin-bottom:18px;}";
-      data += "tr {font-size:" + h1.ToString() + "px;}";
-      data += "th {font-size:" + h1.ToString() + "px;}";
+      data += "h1 {font-size:" + h1.ToString() + "px;margin-top:10px;margin-bottom:18px;}";
+      data += "tr {font-size:" + fsize.ToString() + "px;}";
+      data += "th {font-size:" + fsize.ToString() + "px;}";
       // The cell colours are written as stored and must already be valid CSS colour values.
       data += "td.no { background-color:" + appConfig.MyData.textBackColor.no + "; text-align:center;}";
       data += "td.tm { background-color:" + appConfig.MyData.textBackColor.time + ";}";

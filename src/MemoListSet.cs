@@ -49,7 +49,7 @@ namespace MyMemo {
             mls.フォント = Util.GetInstance().ConvTextToFont(CommonApp.appConfig.MyData.ListTextFont);
             mls.本文列幅 = CommonApp.appConfig.MyLayout.ListClmnSize.content;
             // A stored value outside 0–4 throws IndexOutOfRangeException.
-            mls.更新日時形式 = formats[(int)CommonApp.appConfig.MyData.ListDateFormat];
+            mls.更新日時形式 = formats[CommonApp.appConfig.MyData.ListDateFormat];
             mls.番号色 = ColorTranslator.FromHtml(CommonApp.appConfig.MyData.textBackColor.no);
             mls.更新日時色 = ColorTranslator.FromHtml(CommonApp.appConfig.MyData.textBackColor.time);
             PropertyGridMemoList.SelectedObject = mls;
@@ -73,7 +73,7 @@ namespace MyMemo {
             CommonApp.appConfig.MyLayout.ListClmnSize.content = mls.本文列幅;
             // Values 0–4 fit in a byte. This is the reverse of the index lookup in Load.
             CommonApp.appConfig.MyData.ListDateFormat =
-                                                          (byte)(MemoListSet.DateTimeFormat)mls.更新日時形式;
+                                                          (byte)mls.更新日時形式;
             CommonApp.appConfig.MyData.textBackColor.no    = ColorTranslator.ToHtml(mls.番号色);
             CommonApp.appConfig.MyData.textBackColor.time = ColorTranslator.ToHtml(mls.更新日時色);
 

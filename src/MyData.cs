@@ -52,7 +52,7 @@ namespace MyMemo
     }
 
     /// <summary>
-    /// The width is a byte, but the home dialog edits an int and casts it on OK.
+    /// The width is a byte, as the home dialog edits it.
     /// </summary>
     [XmlElement("InputContentTab")]
     public ContentTab InputContentTab
