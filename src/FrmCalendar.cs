@@ -412,23 +412,23 @@ namespace MyMemo
 
                 if (itemArray.Count() > 0)
                 {
-                    int testIndex = dt.Rows.IndexOf(itemArray[0]);
+                    int index = dt.Rows.IndexOf(itemArray[0]);
 
                     //DataGridViewからエディット画面に対象データのインデックスを渡す
-                    mParent.dataItemIndex = testIndex;
+                    mParent.dataItemIndex = index;
 
                     // Reached only with a row found by Select, so the else branch that clears the
                     // editor serves as a fallback.
-                    if (dt.Rows[testIndex]["ﾀｲﾄﾙ"]  != null)
+                    if (dt.Rows[index]["ﾀｲﾄﾙ"]  != null)
                     {
-                        string star, cmpcode, memo, naiyou, 修飾;
-                        star = dt.Rows[testIndex]["★"].ToString();
-                        cmpcode = dt.Rows[testIndex]["分類"].ToString();
-                        memo =  dt.Rows[testIndex]["ﾀｲﾄﾙ"].ToString();
-                        naiyou =dt.Rows[testIndex]["本文"].ToString();
-                        修飾 =dt.Rows[testIndex]["修飾"].ToString();
+                        string priority, group, title, content, attribute;
+                        priority = dt.Rows[index]["★"].ToString();
+                        group = dt.Rows[index]["分類"].ToString();
+                        title =  dt.Rows[index]["ﾀｲﾄﾙ"].ToString();
+                        content =dt.Rows[index]["本文"].ToString();
+                        attribute =dt.Rows[index]["修飾"].ToString();
 
-                        mParent.UpdateInputWindow(star, cmpcode, memo, naiyou , 修飾);
+                        mParent.UpdateInputWindow(priority, group, title, content , attribute);
 
                         FrmMemoList frmML;
                         frmML = mParent.frmMemoList;
@@ -464,16 +464,16 @@ namespace MyMemo
         {
             string startDate = appConfig.MyData.CalendarDsgntDate;
 
-            FrmTimeSet FormTimeSet = new FrmTimeSet(startDate);
-            FormTimeSet.Left = this.Left;
-            FormTimeSet.Top = this.Top;
-            FormTimeSet.StartPosition = FormStartPosition.Manual;
-            if (FormTimeSet.ShowDialog() == DialogResult.OK)
+            FrmTimeSet frmTimeSet = new FrmTimeSet(startDate);
+            frmTimeSet.Left = this.Left;
+            frmTimeSet.Top = this.Top;
+            frmTimeSet.StartPosition = FormStartPosition.Manual;
+            if (frmTimeSet.ShowDialog() == DialogResult.OK)
             {
 
-                string stime = FormTimeSet.GetStartTime();
-                float etime = FormTimeSet.GetTermTime();
-                byte tmask = FormTimeSet.GetTimeFormat();
+                string stime = frmTimeSet.GetStartTime();
+                float etime = frmTimeSet.GetTermTime();
+                byte tmask = frmTimeSet.GetTimeFormat();
 
                 // The seconds are appended so the string parses as a full date-time; if parsing
                 // fails the memo is stamped with the current time instead.

@@ -315,7 +315,7 @@ namespace MyMemo
                 dr.Cells[1].Value = DateTime.TryParse(time, out dt) ? dt : DateTime.Now;
                 // Priority
                 dr.Cells[2].Value = dataTable.Rows[i].ItemArray[1];
-                // Gruop
+                // Group
                 dr.Cells[3].Value = dataTable.Rows[i].ItemArray[2];
                 // Title
                 dr.Cells[4].Value = dataTable.Rows[i].ItemArray[3];
@@ -377,7 +377,7 @@ namespace MyMemo
                 dr.Cells[1].Value = DateTime.TryParse(time, out dt) ? dt : DateTime.Now;
                 // Priority
                 dr.Cells[2].Value = dataTable.Rows[i].ItemArray[1];
-                // Gruop
+                // Group
                 dr.Cells[3].Value = dataTable.Rows[i].ItemArray[2];
                 // Title
                 dr.Cells[4].Value = dataTable.Rows[i].ItemArray[3];
@@ -423,9 +423,9 @@ namespace MyMemo
                 dataTable.Rows.RemoveAt(0);
             }
 
-            int mMax = dataGridView.Rows.Count;
+            int iMax = dataGridView.Rows.Count;
             // 全メモの新データをtableに転記する
-            for (i = 0; i < mMax; i++)
+            for (i = 0; i < iMax; i++)
             {
                 dataTable.Rows.Add();
                 // No.クリア
@@ -434,7 +434,7 @@ namespace MyMemo
                 dataTable.Rows[i]["更新日時"] = dataGridView.Rows[i].Cells[1].Value.ToString();
                 // Priority
                 dataTable.Rows[i]["★"] = dataGridView.Rows[i].Cells[2].Value.ToString();
-                // Gruop
+                // Group
                 dataTable.Rows[i]["分類"] = dataGridView.Rows[i].Cells[3].Value.ToString();
                 // Title
                 dataTable.Rows[i]["ﾀｲﾄﾙ"] = dataGridView.Rows[i].Cells[4].Value.ToString();
@@ -484,7 +484,7 @@ namespace MyMemo
                 dataGridView.Rows[idx].Cells[1].Value = DateTime.TryParse(time, out dt) ? dt : DateTime.Now;
                 // Priority
                 dataGridView.Rows[idx].Cells[2].Value = dataTable.Rows[idx].ItemArray[1];
-                // Gruop
+                // Group
                 dataGridView.Rows[idx].Cells[3].Value = dataTable.Rows[idx].ItemArray[2];
                 // Title
                 dataGridView.Rows[idx].Cells[4].Value = dataTable.Rows[idx].ItemArray[3];
@@ -563,7 +563,7 @@ namespace MyMemo
                 dataGridView.Rows[i].Cells[1].Value = DateTime.TryParse(dr[i]["更新日時"].ToString(), out dt) ? dt : DateTime.Now;
                 // Priority
                 dataGridView.Rows[i].Cells[2].Value = dr[i]["★"].ToString();
-                // Gruop
+                // Group
                 dataGridView.Rows[i].Cells[3].Value = dr[i]["分類"].ToString();
                 // Title
                 dataGridView.Rows[i].Cells[4].Value = dr[i]["ﾀｲﾄﾙ"].ToString();
@@ -861,11 +861,11 @@ namespace MyMemo
             DataGridView dgv = (DataGridView)sender;
 
             // グリッド各行の幅を取得して、パラメータに記憶させる。
-            int w1 = dgv.Columns[0].Width;
-            int w2 = dgv.Columns[1].Width;
-            int w3 = dgv.Columns[2].Width;
-            int w4 = dgv.Columns[3].Width;
-            int w5 = dgv.Columns[4].Width;
+            int w0 = dgv.Columns[0].Width;
+            int w1 = dgv.Columns[1].Width;
+            int w2 = dgv.Columns[2].Width;
+            int w3 = dgv.Columns[3].Width;
+            int w4 = dgv.Columns[4].Width;
 
             // Columns 0 to 4 are stored when the user drags them. The content column is then
             // forced back to its stored width, so only the width setting can change it.
@@ -873,23 +873,23 @@ namespace MyMemo
             {
                 if (dgv.Columns[0].Name != "")
                 {
-                    appConfig.MyLayout.ListClmnSize.no = w1;          // No.
+                    appConfig.MyLayout.ListClmnSize.no = w0;          // No.
                 }
                 if (dgv.Columns[1].Name != "")
                 {
-                    appConfig.MyLayout.ListClmnSize.upTime = w2;      // date
+                    appConfig.MyLayout.ListClmnSize.upTime = w1;      // date
                 }
                 if (dgv.Columns[2].Name != "")
                 {
-                    appConfig.MyLayout.ListClmnSize.priority = w3;    // ★
+                    appConfig.MyLayout.ListClmnSize.priority = w2;    // ★
                 }
                 if (dgv.Columns[3].Name != "")
                 {
-                    appConfig.MyLayout.ListClmnSize.group = w4;       // 分類
+                    appConfig.MyLayout.ListClmnSize.group = w3;       // 分類
                 }
                 if (dgv.Columns[4].Name != "")
                 {
-                    appConfig.MyLayout.ListClmnSize.title = w5;       // ﾀｲﾄﾙ
+                    appConfig.MyLayout.ListClmnSize.title = w4;       // ﾀｲﾄﾙ
                 }
             }
             dgvMemoList.Columns[5].Width = appConfig.MyLayout.ListClmnSize.content;

@@ -395,13 +395,13 @@ namespace MyMemo
     private void SetFont(Font font)
     {
       // コンボボックス・テキストボックスの文字サイズを制限する
-      byte byG1Width = (byte)font.Size;
-      if (byG1Width > MAX_GT_FONT_SIZE) byG1Width = MAX_GT_FONT_SIZE;
-      Font fontG1 = new Font(font.Name, byG1Width, font.Style);
+      byte byGroupTitleSize = (byte)font.Size;
+      if (byGroupTitleSize > MAX_GT_FONT_SIZE) byGroupTitleSize = MAX_GT_FONT_SIZE;
+      Font fontGroupTitle = new Font(font.Name, byGroupTitleSize, font.Style);
 
       // コンボボックス・テキストボックスのフォント指定
-      cmbGroup.Font = fontG1;
-      txbTitle.Font = fontG1;
+      cmbGroup.Font = fontGroupTitle;
+      txbTitle.Font = fontGroupTitle;
 
       // ★★★新規追加（メモリスト用）
       if (frmMemoList != null)
@@ -781,7 +781,7 @@ namespace MyMemo
         {
           bFormat = false;
         }
-        bool bFirstRecode = true;
+        bool bFirstRecord = true;
         // Only a header that is right once corrected is written back.
         if (bOldFormat && bFormat)
         {
@@ -796,13 +796,13 @@ namespace MyMemo
             // the remaining lines unchanged.
             while (reader.Peek() > -1)
             {
-              if (!bFirstRecode)
+              if (!bFirstRecord)
               {
                 line = reader.ReadLine();
               }
               else
               {
-                bFirstRecode = false;
+                bFirstRecord = false;
               }
               sw.WriteLine(line);
             }
@@ -1150,11 +1150,11 @@ namespace MyMemo
     private void MakeBackupFile()
     {
       string dataFilePath = appConfig.MyFile.DataFilePath;
-      string backFileePath = Path.ChangeExtension(dataFilePath, "bak");
+      string backFilePath = Path.ChangeExtension(dataFilePath, "bak");
 
       try
       {
-        File.Copy(dataFilePath, backFileePath, true);
+        File.Copy(dataFilePath, backFilePath, true);
       }
       catch (System.IO.IOException)
       {
@@ -2272,7 +2272,7 @@ namespace MyMemo
       ContextMenuStrip cm = (ContextMenuStrip)sender;
       // ペースト活性制御
       PasteToolStripMenuItemGroup.Enabled = Clipboard.ContainsText();
-      string Control = "";
+      string controlType = "";
       object objCtrl = this.ActiveControl;
       if (objCtrl == null)
       {
@@ -2280,11 +2280,11 @@ namespace MyMemo
       }
       if (objCtrl != null)
       {
-        Control = objCtrl.GetType().ToString();
+        controlType = objCtrl.GetType().ToString();
       }
 
       // 元に戻す活性制御：コンボ
-      if (Control == "System.Windows.Forms.ComboBox")
+      if (controlType == "System.Windows.Forms.ComboBox")
       {
         if (cmbUndoTexts.Count > 0)
         {
@@ -2303,7 +2303,7 @@ namespace MyMemo
       ContextMenuStrip cm = (ContextMenuStrip)sender;
       // ペースト活性制御
       PasteToolStripMenuItemTitle.Enabled = Clipboard.ContainsText();
-      string Control = "";
+      string controlType = "";
       object objCtrl = this.ActiveControl;
       if (objCtrl == null)
       {
@@ -2311,11 +2311,11 @@ namespace MyMemo
       }
       if (objCtrl != null)
       {
-        Control = objCtrl.GetType().ToString();
+        controlType = objCtrl.GetType().ToString();
       }
 
       // 元に戻す活性制御：テキスト
-      if (Control == "System.Windows.Forms.TextBox")
+      if (controlType == "System.Windows.Forms.TextBox")
       {
         TextBox txb = (TextBox)objCtrl;
         this.UndoToolStripMenuItemTitle.Enabled = txb.CanUndo;
@@ -2328,7 +2328,7 @@ namespace MyMemo
       ContextMenuStrip cm = (ContextMenuStrip)sender;
       // ペースト活性制御
       PasteToolStripMenuItem.Enabled = Clipboard.ContainsText();
-      string Control = "";
+      string controlType = "";
       object objCtrl = this.ActiveControl;
       if (objCtrl == null)
       {
@@ -2336,10 +2336,10 @@ namespace MyMemo
       }
       if (objCtrl != null)
       {
-        Control = objCtrl.GetType().ToString();
+        controlType = objCtrl.GetType().ToString();
       }
       // 元に戻す、やり直し活性制御
-      if (Control == "System.Windows.Forms.RichTextBox")
+      if (controlType == "System.Windows.Forms.RichTextBox")
       {
         RichTextBox rtb = (RichTextBox)objCtrl;
         this.UndoToolStripMenuItem.Enabled = rtb.CanUndo;
@@ -2582,7 +2582,7 @@ namespace MyMemo
         // directly after an opening marker; elsewhere it would be part of ordinary text.
         if ((lenItem == 1) && ((indItem == 0) || bMarker))   // 文字(１文字)：先頭にあるとき、拡張マーカー直後にあるとき
         {
-          bool bAlpa = false;
+          bool bAlpha = false;
           // The character is advanced through its code page 932 bytes, so the next character in a
           // run is found by adding to the last byte, never by Unicode arithmetic.
           byte[] bytes = Encoding.GetEncoding(932).GetBytes(strItem);
@@ -2594,7 +2594,7 @@ namespace MyMemo
              ((bytes[0] >= 177) && (bytes[0] <= 220))))  	// ｱ～ﾝ
             {
               bytes[0] = (byte)(bytes[0] + 1);								// 次のアルファベット
-              bAlpa = true;
+              bAlpha = true;
             }
           }
           else if (bytes.Length == 2)            					// ２バイト文字
@@ -2602,7 +2602,7 @@ namespace MyMemo
             if((bytes[0] == 0x87) && (bytes[1] >= 0x40) && (bytes[1] <= 0x53))// 丸数字：①～⑳
             {
               bytes[1] = (byte)(bytes[1] + 1);								// 次の丸数字
-              bAlpa = true;
+              bAlpha = true;
             }
             else if (strMarkOff != "")							// 範囲終了マーカーがあるとき
             {
@@ -2612,7 +2612,7 @@ namespace MyMemo
                 // These kana are advanced by two byte values, not one, so the step skips the
                 // neighbouring code between them.
                 bytes[1] = (byte)(bytes[1] + 2);								// 次の仮名
-                bAlpa = true;
+                bAlpha = true;
               }
               else if (((bytes[0] == 0x82) && (bytes[1] >= 0x60) && (bytes[1] <= 0x78)) ||// Ａ～Ｚ
                        ((bytes[0] == 0x82) && (bytes[1] >= 0x81) && (bytes[1] <= 0x99)) ||// ａ～ｚ
@@ -2620,11 +2620,11 @@ namespace MyMemo
                        ((bytes[0] == 0xfa) && (bytes[1] >= 0x40) && (bytes[1] <= 0x49)))  // ⅰ～ⅹ
               {
                 bytes[1] = (byte)(bytes[1] + 1);								// 次のアルファベット
-                bAlpa = true;
+                bAlpha = true;
               }
             }
           }
-          if (bAlpa)
+          if (bAlpha)
           {
             strItem = Encoding.GetEncoding(932).GetString(bytes);  // 次の文字
           }
@@ -3320,21 +3320,21 @@ namespace MyMemo
     // 情報取得ボタン表示制御
     private void SetInfoButtonEnable()
     {
-      bool btnRuby = appConfig.MyData.InputRuby.enable;
-      bool btnSearch = appConfig.MyData.InputSearch.enable;
-      PnlRuby.Visible = btnRuby;
-      PnlSearch.Visible = btnSearch;
+      bool bRuby = appConfig.MyData.InputRuby.enable;
+      bool bSearch = appConfig.MyData.InputSearch.enable;
+      PnlRuby.Visible = bRuby;
+      PnlSearch.Visible = bSearch;
 
       byte posRuby = 0;
       byte posSearch = 0;
       byte posCnt = 0;
       // Visible panels are numbered in order, so with ruby hidden the search panel takes the first
       // slot.
-      if (btnRuby)
+      if (bRuby)
       {
         posCnt = posRuby = ++posCnt;
       }
-      if (btnSearch)
+      if (bSearch)
       {
         posCnt = posSearch = ++posCnt;
       }

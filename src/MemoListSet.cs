@@ -122,7 +122,7 @@ namespace MyMemo {
         /// </summary>
         private Font textFont = new Font("MS UI Gothic", 9);
         private int contentWidth = 600;
-        private DateTimeFormat upDateTime;
+        private DateTimeFormat dateTimeFormat;
         private Color noBackColor;
         private Color updateBackColor;
 
@@ -179,10 +179,10 @@ namespace MyMemo {
             Description("更新日時の形式を選択します。")]
         public DateTimeFormat 更新日時形式 {
             get {
-                return upDateTime;
+                return dateTimeFormat;
             }
             set {
-                upDateTime = value;
+                dateTimeFormat = value;
             }
         }
 

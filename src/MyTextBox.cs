@@ -75,10 +75,10 @@ namespace MyMemo
 
             int getByte = enc.GetByteCount(this.Text);              // 平仮名、漢字
             int addByte = enc.GetByteCount(e.KeyChar.ToString());
-            int sleByte = enc.GetByteCount(this.SelectedText);      // 選択文字
+            int selByte = enc.GetByteCount(this.SelectedText);      // 選択文字
             // Selected text gets replaced, so its bytes are freed: with a limit of 10 and 9 bytes
             // used, a 2-byte character is blocked (11 > 10).
-            if ((getByte + addByte) - sleByte > this.MaxByteLength)  // 最大バイト数を越えたら入力させない
+            if ((getByte + addByte) - selByte > this.MaxByteLength)  // 最大バイト数を越えたら入力させない
                 e.Handled = true;
         }
 
@@ -93,9 +93,9 @@ namespace MyMemo
             string paste = v.ToString();            // ペースト文字列
             int getByte = enc.GetByteCount(this.Text);
             int addByte = enc.GetByteCount(paste);
-            int sleByte = enc.GetByteCount(this.SelectedText);
+            int selByte = enc.GetByteCount(this.SelectedText);
 
-            int length = this.MaxByteLength - (getByte - sleByte);
+            int length = this.MaxByteLength - (getByte - selByte);
             if (length <= 0)
                 return;
 
