@@ -403,13 +403,13 @@ namespace MyMemo
       cmbGroup.Font = fontGroupTitle;
       txbTitle.Font = fontGroupTitle;
 
-      // ★★★新規追加（メモリスト用）
+      // メモリストのフォント指定
       if (frmMemoList != null)
       {
         frmMemoList.SetFont(Util.GetInstance().ConvTextToFont(CommonApp.appConfig.MyData.ListTextFont));
       }
 
-      // ★★★新規追加（カレンダー用）
+      // カレンダーのフォント指定
       if (frmCalendar != null)
       {
         frmCalendar.SetFont(Util.GetInstance().ConvTextToFont(CommonApp.appConfig.MyData.CalendarTextFont));
