@@ -217,7 +217,7 @@ namespace MyMemo
             }
 
             string filterStr;
-            DataRow[] itemArray;
+            DataRow[] foundRows;
             int targetRows;
 
             // LIKE on the date string prefix matches every memo whose 更新日時 text starts with the
@@ -225,9 +225,9 @@ namespace MyMemo
             // stored text uses the same date format as the string passed in.
             filterStr = "更新日時 LIKE '" + date + "%'";
 
-            itemArray = dt.Select(filterStr, "更新日時");
+            foundRows = dt.Select(filterStr, "更新日時");
 
-            targetRows = itemArray.Count();
+            targetRows = foundRows.Count();
 
             for (int i = 0; i < targetRows; i++)
             {
@@ -239,10 +239,10 @@ namespace MyMemo
                 }
                 
                 DateTime dt0;
-                dgv.Rows[i].Cells[0].Value = (DateTime.TryParse(itemArray[i][0].ToString(), out dt0) ? dt0 : DateTime.Now);
-                dgv.Rows[i].Cells[1].Value =    itemArray[i][1].ToString();
-                dgv.Rows[i].Cells[2].Value =    itemArray[i][2].ToString();
-                dgv.Rows[i].Cells[3].Value =    itemArray[i][3].ToString();
+                dgv.Rows[i].Cells[0].Value = (DateTime.TryParse(foundRows[i][0].ToString(), out dt0) ? dt0 : DateTime.Now);
+                dgv.Rows[i].Cells[1].Value =    foundRows[i][1].ToString();
+                dgv.Rows[i].Cells[2].Value =    foundRows[i][2].ToString();
+                dgv.Rows[i].Cells[3].Value =    foundRows[i][3].ToString();
             }
             // The row past the memos, where a click starts AddNewMemo.
             dgv.Rows.Add();
@@ -400,7 +400,7 @@ namespace MyMemo
             // AddNewMemo instead of showing a memo.
             if (rowIdx < (dgv.Rows.Count - 1))
             {
-                DataRow[] itemArray;
+                DataRow[] foundRows;
                 string grp = dgv.Rows[rowIdx].Cells[2].Value.ToString();
                 string ttl = dgv.Rows[rowIdx].Cells[3].Value.ToString();
                 string filterStr;
@@ -408,11 +408,11 @@ namespace MyMemo
                 // DataTable.Select expression. A memo is found by group and title together, so
                 // with duplicates the first matching row in table order is opened.
                 filterStr = "分類 = '" + grp.Replace("'", "''") + "' and ﾀｲﾄﾙ = '" + ttl.Replace("'", "''") + "'";
-                itemArray = dt.Select(filterStr);
+                foundRows = dt.Select(filterStr);
 
-                if (itemArray.Count() > 0)
+                if (foundRows.Count() > 0)
                 {
-                    int index = dt.Rows.IndexOf(itemArray[0]);
+                    int index = dt.Rows.IndexOf(foundRows[0]);
 
                     //DataGridViewからエディット画面に対象データのインデックスを渡す
                     mParent.dataItemIndex = index;

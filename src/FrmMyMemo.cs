@@ -1449,13 +1449,13 @@ namespace MyMemo
     }
 
     // 前情報への移動
-    private void toolStripButtonL_Click(object sender, EventArgs e)
+    private void toolStripButtonPrev_Click(object sender, EventArgs e)
     {
       MovePreviousData();
     }
 
     // 次情報への移動
-    private void toolStripButtonR_Click(object sender, EventArgs e)
+    private void toolStripButtonNext_Click(object sender, EventArgs e)
     {
       MoveNextData();
     }
@@ -4102,7 +4102,7 @@ namespace MyMemo
       this.TsBtnPrev.Name = "TsBtnPrev";
       this.TsBtnPrev.Size = new System.Drawing.Size(20, 20);
       this.TsBtnPrev.Text = "前のメモ";
-      this.TsBtnPrev.Click += new System.EventHandler(this.toolStripButtonL_Click);
+      this.TsBtnPrev.Click += new System.EventHandler(this.toolStripButtonPrev_Click);
       // 
       // TsBtnNext
       // 
@@ -4113,7 +4113,7 @@ namespace MyMemo
       this.TsBtnNext.Name = "TsBtnNext";
       this.TsBtnNext.Size = new System.Drawing.Size(20, 20);
       this.TsBtnNext.Text = "後のメモ";
-      this.TsBtnNext.Click += new System.EventHandler(this.toolStripButtonR_Click);
+      this.TsBtnNext.Click += new System.EventHandler(this.toolStripButtonNext_Click);
       // 
       // TsBtnMemoList
       // 
